@@ -1,0 +1,398 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using PCLStorage;
+
+namespace  xwords04 {
+    /// <summary>
+    /// Using System.Net.Http Namespace to make our Http requests
+    /// </summary>
+    public static class RestfulService {
+        /// <summary>
+        /// Send the device details to the server and request the stock inventory
+        /// </summary>
+        public static async Task<string>  StockInventory(string ServerUri,
+            string DevicePlatform, string PlatformVersion, string DeviceModel, string DeviceID, string UserAnalytics)
+        {
+            string responseContent = null;
+            string XWordsPlatform = string.Empty;
+            switch (Device.RuntimePlatform)
+            {
+                case Device.iOS:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/iOS/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/iOS/Tablet";
+                        }
+                    }
+                    break;
+                case Device.Android:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/Android/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/Android/Tablet";
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+
+            var dict = new Dictionary<string, string>
+            {
+                    {"XWordsPlatform", XWordsPlatform},
+                    {"Query", "StockInventory"},
+                    {"DevicePlatform", DevicePlatform},
+                    {"PlatformVersion", PlatformVersion},
+                    {"DeviceModel", DeviceModel},
+                    {"DeviceID", DeviceID},
+                    {"UserAnalytics", UserAnalytics}
+            };
+
+            var content = new FormUrlEncodedContent(dict);
+            var response = await new HttpClient().PostAsync(ServerUri, content);
+
+
+            if (response != null)
+            {
+                responseContent = response.Content.ReadAsStringAsync().Result;
+            }
+            return responseContent;
+        }
+        public static async Task<string>  RemoteStoreScore(string ServerUri, string Score)
+        {
+            string responseContent = null;
+            string XWordsPlatform = string.Empty;
+            switch (Device.RuntimePlatform)
+            {
+                case Device.iOS:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/iOS/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/iOS/Tablet";
+                        }
+                    }
+                    break;
+                case Device.Android:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/Android/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/Android/Tablet";
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+
+            var dict = new Dictionary<string, string>
+            {
+                    {"XWordsPlatform", XWordsPlatform},
+                    {"Query", "SaveGameScore"},
+                    {"GameScore", Score+"|"+XWordsPlatform}
+            };
+            var content = new FormUrlEncodedContent(dict);
+            var response = await new HttpClient().PostAsync(ServerUri, content);
+            if (response != null)
+            {
+                responseContent = response.Content.ReadAsStringAsync().Result;
+            }
+            return responseContent;
+        }
+        public static async Task<string>  NetScoresRead(string ServerUri)
+        {
+            string responseContent = null;
+            string XWordsPlatform = string.Empty;
+            switch (Device.RuntimePlatform)
+            {
+                case Device.iOS:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/iOS/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/iOS/Tablet";
+                        }
+                    }
+                    break;
+                case Device.Android:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/Android/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/Android/Tablet";
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+
+            var dict = new Dictionary<string, string>
+            {
+                    {"XWordsPlatform", XWordsPlatform},
+                    {"Query", "NetScoresDisplay"}
+            };
+            var content = new FormUrlEncodedContent(dict);
+            var response = await new HttpClient().PostAsync(ServerUri, content);
+            if (response != null)
+            {
+                responseContent = response.Content.ReadAsStringAsync().Result;
+            }
+            return responseContent;
+        }
+
+        public static async Task<string>  SetAvailability(string ServerUri, string Set)
+        {
+            string XWordsPlatform = string.Empty;
+            switch (Device.RuntimePlatform)
+            {
+                case Device.iOS:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/iOS/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/iOS/Tablet";
+                        }
+                    }
+                    break;
+                case Device.Android:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/Android/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/Android/Tablet";
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+
+            var dict = new Dictionary<string, string>
+            {
+                    {"XWordsPlatform", XWordsPlatform},
+                    {"Query", "SetAvailability"},
+                    {"SetID", Set}
+            };
+            var content = new FormUrlEncodedContent(dict);
+            var response = await new HttpClient().PostAsync(ServerUri, content);
+            if (response != null)
+            {
+                return response.Content.ReadAsStringAsync().Result;
+            }
+            else
+            {
+                return "No_Internet";
+            }
+        }
+
+        public static async Task<string> RemoteStockLoad(string ServerUri, string StockID,
+            string Pass,byte[] Salt,string dirID)
+        {
+            string XWordsPlatform = string.Empty;
+            switch (Device.RuntimePlatform)
+            {
+                case Device.iOS:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/iOS/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/iOS/Tablet";
+                        }
+                    }
+                    break;
+                case Device.Android:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/Android/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/Android/Tablet";
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+
+            var dict = new Dictionary<string, string>
+            {
+                    {"XWordsPlatform", XWordsPlatform},
+                    {"Query", "StockZipNext"},
+                    {"StockID", StockID}
+            };
+
+            var content = new FormUrlEncodedContent(dict);
+            var response = await new HttpClient().PostAsync(ServerUri, content);
+            if (response != null)
+            {
+                // From the zip name calibrate subsequent new puzzle filenames
+                string[] entryName = StockID.Split('_');
+                int entryNumSequenced = 500 * Int32.Parse(entryName[2].Substring(0, entryName[2].IndexOf('.')));
+
+                IFolder folder = await FileSystem.Current.LocalStorage.CreateFolderAsync(dirID,
+                                    CreationCollisionOption.OpenIfExists);
+                IFile puzzlezip = await folder.CreateFileAsync(StockID, CreationCollisionOption.OpenIfExists);
+
+                var responseContent = response.Content.ReadAsByteArrayAsync().Result;
+
+                Stream stream1 = null;
+                Stream stream2;
+                ZipArchive zip = null;
+                string entryNameNum = string.Empty;
+                IFile fileBuffer;
+                string puzzleEncrypted = string.Empty;
+                string progressText = string.Empty;
+
+
+                using (stream1 = (await puzzlezip.OpenAsync(PCLStorage.FileAccess.ReadAndWrite)))
+                {
+                    stream1.Write(responseContent, 0, responseContent.Length);
+
+                    using (zip = new ZipArchive(stream1))
+                    {
+                        int i = 0;
+                        if (dirID == "Stock")
+                        {
+                            i = -500;
+                        }
+                        foreach (ZipArchiveEntry entry in zip.Entries)
+                        {
+                            // Stock sets start at offset -500 and skip the first entry
+                            if ((dirID == "Stock" && i != -500) || dirID != "Stock")
+                            {
+                                entryNameNum = string.Empty;
+                                puzzleEncrypted = string.Empty;
+                                entryNameNum = entryName[0] + "_" + entryName[1] + "_" + (entryNumSequenced + i).ToString() + ".mat";
+
+
+                                stream2 = await ((await folder.CreateFileAsync(entryNameNum, PCLStorage.CreationCollisionOption.ReplaceExisting)).OpenAsync(PCLStorage.FileAccess.ReadAndWrite));
+                                using (Stream outPutStream = stream2)
+                                {
+                                    await entry.Open().CopyToAsync(outPutStream);
+                                }
+                                fileBuffer = await folder.GetFileAsync(entryNameNum);
+                                puzzleEncrypted = Convert.ToBase64String(Crypto.EncryptAes(await fileBuffer.ReadAllTextAsync(),
+                                        Pass, Salt));
+
+                                await fileBuffer.WriteAllTextAsync(puzzleEncrypted);
+                            }
+                            i++;
+                            if (i == 1)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                }
+
+                // Record the loaded zip in the games list of this folder
+                progressText = await DependencyService.Get<ISaveAndLoad>().LoadTextAsync("games_" + dirID.ToLower() + ".txt");
+
+                await DependencyService.Get<ISaveAndLoad>().SaveTextAsync
+                    ("games_" + dirID.ToLower() + ".txt", progressText + puzzlezip.Name + "\n");
+                await puzzlezip.DeleteAsync();
+
+                return entryName[2].Substring(0, entryName[2].IndexOf('.')).Length.ToString();
+            }
+            return "KO";
+        }
+
+        public static async Task<string>  PurchasedSets(string ServerUri)
+        {
+            string responseContent = null;
+            string XWordsPlatform = string.Empty;
+            switch (Device.RuntimePlatform)
+            {
+                case Device.iOS:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/iOS/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/iOS/Tablet";
+                        }
+                    }
+                    break;
+                case Device.Android:
+                    if (Device.Idiom == TargetIdiom.Phone)
+                    {
+                        XWordsPlatform = "XWords/Android/Phone";
+                    }
+                    else
+                    {
+                        if (Device.Idiom == TargetIdiom.Tablet)
+                        {
+                            XWordsPlatform = "XWords/Android/Tablet";
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+
+            var dict = new Dictionary<string, string>
+            {
+                    {"XWordsPlatform", XWordsPlatform},
+                    {"Query", "PurchasableSets"}
+            };
+            var content = new FormUrlEncodedContent(dict);
+            var response = await new HttpClient().PostAsync(ServerUri, content);
+            if (response != null)
+            {
+                responseContent = response.Content.ReadAsStringAsync().Result;
+            }
+            return responseContent;
+        }
+    }
+}
