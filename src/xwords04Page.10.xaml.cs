@@ -689,13 +689,14 @@ namespace xwords04
 			// already. Nothing is shown until Content is assigned on the next lines, and NewGame
 			// runs last, after the layout is in place.
 			InitializeComponent ();
-			Xwords04PagePrepare ();
+			pagePrepare = Xwords04PagePrepare ();
 			// Content is swapped in only after preparation, so the page never shows a half-built
 			// layout. relativeLayout0 is the root that holds the other layouts.
 			Content =  relativeLayout0;
 			// By default ToString() gives the type name, so analytics receive the page class name
 			// unless the page overrides it.
 			fireBaseAnalyticsSend(this.ToString());
+			SizeChanged += OnDeviceOrientationChanged;
 			// The first game starts only after every control, setting and default above is in
 			// place. Moving this call earlier would let the game read empty or default state.
 			NewGame ();

@@ -17,7 +17,7 @@ namespace xwords04
 		//
 		//MISC More-or-less GLOBAL Defs
 		//
-		protected static string iXWordsServerUri = "https://www.puzzlehost.example/cgi-bin/xwords.lc";
+		protected static string iXWordsServerUri = Environment.GetEnvironmentVariable("XWORDS_SERVER_URI") ?? "https://www.puzzlehost.example/cgi-bin/xwords.lc";
 
     /// <summary>
     /// This replaces any existing page content with an empty StackLayout.
@@ -284,7 +284,10 @@ namespace xwords04
       }
 
       //last games played
-      await SaveFile("games_played.txt", String.Empty);
+      if (!fileService.FileExists("games_played.txt"))
+      {
+        await SaveFile("games_played.txt", String.Empty);
+      }
     }
 
   }

@@ -13,11 +13,9 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms.Internals;
 using System.Net.Http.Headers;
-using static ExtensionMethods;
 
 using System.IO.Compression;
 using Plugin.InAppBilling.Abstractions;
-using InAppBilling;
 using xwords04.Resx;
 
 namespace xwords04
@@ -58,11 +56,6 @@ namespace xwords04
 		private Random random1 = new Random();
 
 				
-        /// <summary>
-        /// Base address shared by every instance and handed to RestfulService. The trailing slash
-        /// is kept.
-        /// </summary>
-        protected static string iXWordsServerUri = "http://www.wordgrid.example/";
 				
 				
         bool keepTimerOn = false;
@@ -320,13 +313,11 @@ namespace xwords04
 		public int word_picked_length = 0;
 		public int letter_picked_length = 0;
 		double[] colWidth;
-		string BootOrientation;
 		/// <summary>
 		/// Starts at 0 until the page has a width to base the pan ratio on.
 		/// </summary>
 		double width_1=0;//pour rendre le pan horizontal et vertical (screen center friendly ratio)
 		string errorsCatched=string.Empty;
-		string sessionStartTime=string.Empty;
 
 
 		/// <summary>
