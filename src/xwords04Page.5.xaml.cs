@@ -555,9 +555,9 @@ namespace xwords04
            // advertisements view.
            foreach(var row in grid1.RowDefinitions)
            {
-                // Small tablets, 800 or less in height, reserve 260 above the banner. All other
-                // devices reserve 340.
-                if ((App.ScreenHeight <= 800) && (Device.Idiom == Xamarin.Forms.TargetIdiom.Tablet))
+                // Screens 800 or less in height reserve 260 above the banner, as LoadGame does;
+                // taller ones reserve 340.
+                if (App.ScreenHeight <= 800)
                 {
                      if ((gameTypeSelected == "CasedPerfects") || (gameTypeSelected == "CodedPerfects"))
                      {
@@ -582,7 +582,7 @@ namespace xwords04
                         // (1000 - 340) / 10 = 66.
                         row.Height = (advertisements.Bounds.Top - 340) / 10;
                     }
-                }//End of else of if ((App.ScreenHeight <= 800) && (Device.Idiom == TargetIdiom.Tablet))
+                }//End of else of if (App.ScreenHeight <= 800)
            }///////End of foreach(var row in grid1.RowDefinitions)
 
            if ((gameTypeSelected == "CodediXWords") || (gameTypeSelected == "CodedPerfects"))
