@@ -297,11 +297,11 @@ namespace xwords04
 				{
 					if(unavailable_Set == false)
 					{
-						// Each downloadable set holds 500 grids, numbered from 1. For example grid
-						// 1 gives set 1, grid 499 gives set 1 and grid 500 gives set 2, because
-						// integer division gives 500 / 500 = 1.
-						setToInstall = gameLanguageFilter + "_" + gameSizeSelected + "_" + ((gridNum / 500) + 1).ToString();
-						serieToDownload = gameLanguageFilter + "_" + gameSizeSelected + "_" + ((gridNum / 500) + 1).ToString() + ".zip";
+						// Each downloadable set holds 500 grids, numbered from 1, as RemoteStockLoad
+						// numbers them. For example grids 1 to 500 give set 1 and grid 501 gives
+						// set 2.
+						setToInstall = gameLanguageFilter + "_" + gameSizeSelected + "_" + (((gridNum - 1) / 500) + 1).ToString();
+						serieToDownload = gameLanguageFilter + "_" + gameSizeSelected + "_" + (((gridNum - 1) / 500) + 1).ToString() + ".zip";
 
 						setAvailability = await SetToDownloadAvailability(serieToDownload);
 					}

@@ -39,7 +39,7 @@ namespace Host
         /// <summary>
         /// Turns the phone on: App starts on a screen of width x height in the device language
         /// (by default this machine's, English where it has none), and this returns once the first
-        /// grid is drawn.
+        /// grid is drawn or a dialog is up.
         /// </summary>
         public static Phone Start(Action<string> print = null, int width = 360, int height = 640, string culture = null)
         {
@@ -50,7 +50,7 @@ namespace Host
             var phone = new Phone(print);
             Current = phone;
             phone.Loop.Invoke(() => { phone.Boot(width, height); return 0; });
-            if (!phone.WaitUntil(() => phone.Field<Grid>("grid1").Children.Count > 0, TimeSpan.FromSeconds(30)))
+            if (!phone.WaitUntil(() => phone.Field<Grid>("grid1").Children.Count > 0 || phone.Field<Frame>("dialogBox_Frame").IsVisible, TimeSpan.FromSeconds(30)))
                 throw new TimeoutException("No grid was drawn");
             return phone;
         }
@@ -222,7 +222,7 @@ namespace Host
             throw new ArgumentException("Nothing on screen to " + typeof(T).Name.ToLower() + ": " + name);
         }
 
-        static void Tap(View view)
+        public static void Tap(View view)
         {
             if (view is Button button) { ((IButtonController)button).SendClicked(); return; }
             var taps = view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();

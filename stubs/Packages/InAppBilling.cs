@@ -1,6 +1,6 @@
 // Billing stand-in for Plugin.InAppBilling (not served here). The store answers unpaid: nothing
 // is owned and a purchase fails with PaymentInvalid. Only a test's own call to RecordPayment
-// makes the store take the payment for one product; that purchase is then owned.
+// makes the store take the payment for one product; that purchase is then owned (Reset forgets).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,6 +44,13 @@ namespace Plugin.InAppBilling.Abstractions
         public void RecordPayment(string productId)
         {
             lock (paid) paid.Add(productId);
+        }
+
+        /// <summary>For tests only: the store forgets every payment and purchase.</summary>
+        public void Reset()
+        {
+            lock (paid) paid.Clear();
+            owned.Clear();
         }
 
         public Task<bool> ConnectAsync(ItemType itemType) => Task.FromResult(true);

@@ -1,25 +1,56 @@
 using Host;
+using Microsoft.AspNetCore.Builder;
+using Plugin.Connectivity;
+using Plugin.InAppBilling;
 using Xamarin.Forms;
 using Xunit;
 
 // One phone at a time: Xamarin.Forms keeps its platform in static state.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Starts App in the phone stand-in on a data folder of its own.</summary>
+/// <summary>
+/// Starts App in the phone stand-in on a data folder of its own, with the game server's stand-in
+/// running on a free loopback port (XWORDS_SERVER_URI points the game at it).
+/// </summary>
 static class Phones
 {
+    public static readonly string ServerData = Path.Combine(AppContext.BaseDirectory, "data");
+    static readonly WebApplication server = GameServer.Build(new[] { "--urls", "http://127.0.0.1:0" }, ServerData);
+
+    static Phones()
+    {
+        server.StartAsync().GetAwaiter().GetResult();
+        Environment.SetEnvironmentVariable("XWORDS_SERVER_URI", server.Urls.First() + "/");
+    }
+
     public static string NewDataFolder() => Directory.CreateTempSubdirectory("xwords04-test-").FullName;
 
-    /// <summary>Returns once the first game has started (a NewGame asked for before is dropped).</summary>
-    public static Phone Start(string dataFolder = null, string culture = "en-US")
+    /// <summary>
+    /// Returns once the first game has started (a NewGame asked for before is dropped). The
+    /// game's files given are written first, the phone is online and the store owns nothing.
+    /// </summary>
+    public static Phone Start(string dataFolder = null, string culture = "en-US", params (string Name, string Text)[] files)
     {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder ?? NewDataFolder());
+        dataFolder ??= NewDataFolder();
+        Directory.CreateDirectory(Path.Combine(dataFolder, "xwords04"));
+        foreach (var (name, text) in files)
+            File.WriteAllText(Path.Combine(dataFolder, "xwords04", name), text);
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder);
+        CrossConnectivity.Current.IsConnected = true;
+        CrossInAppBilling.Current.Reset();
         var phone = Phone.Start(culture: culture);
         phone.WaitForNewGame();
         return phone;
     }
 
-    public static void WaitForNewGame(this Phone phone) => phone.WaitFor(() => !phone.Field<bool>("newGameBusy"));
+    /// <summary>The files that make a start resume grid 2 of the default game.</summary>
+    public static readonly (string, string)[] AtGridTwo = { ("casedxwords_inapp.txt", "2"), ("games_played.txt", "EN_10x10_2.mat\n") };
+
+    public static string GameFile(this Phone phone, string name) =>
+        File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "xwords04", name));
+
+    public static bool GameFileExists(this Phone phone, string name) =>
+        File.Exists(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "xwords04", name));
 
     public static T Get<T>(this Phone phone, string field) => phone.Loop.Invoke(() => phone.Field<T>(field));
 
@@ -29,6 +60,13 @@ static class Phones
     {
         Assert.True(phone.WaitUntil(condition, TimeSpan.FromSeconds(seconds)), "timed out waiting on this screen:\n" + phone.Screen() + string.Join("\n", phone.Errors));
     }
+
+    public static void WaitForNewGame(this Phone phone) => phone.WaitFor(() => !phone.Field<bool>("newGameBusy"));
+
+    public static void WaitForToast(this Phone phone, string text, int seconds = 20) =>
+        phone.WaitFor(() => phone.Toasts.Any(t => t.Contains(text)), seconds);
+
+    public static void WaitForAlert(this Phone phone, int count = 1) => phone.WaitFor(() => phone.AlertMessages.Count >= count && phone.AlertPending);
 
     /// <summary>Taps, then waits until the game is not starting a new grid.</summary>
     public static void Tap(this Phone phone, string name)
