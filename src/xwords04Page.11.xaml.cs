@@ -72,7 +72,7 @@ namespace xwords04
         //system language = Spanish
         else if (localizationService.GetCurrentCultureInfo().ToString().Substring(0, 2) == "es")
         {
-          gameLanguageSelected = "Spainish";
+          gameLanguageSelected = "Spanish";
         }
         //default language = English
         else

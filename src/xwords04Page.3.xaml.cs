@@ -73,7 +73,8 @@ namespace xwords04
                 // The table is kept in descending score order, and a tie places the new score
                 // above the existing equal one. Example: rows 90, 70, 50 with a new 70 give 90,
                 // new 70, old 70, and the old 50 row drops off.
-                if (rankFound == false && int.Parse(playScoreTxt) < int.Parse(rowItems[2]))
+                // A score that is no number (the type's timer is off) takes no rank.
+                if (rankFound == false && !(int.TryParse(playScoreTxt, out int playScoreNum) && playScoreNum >= int.Parse(rowItems[2])))
                 {
                     data_populate += fileLoaded[i] + '\n';
                 }
@@ -130,7 +131,7 @@ namespace xwords04
             }
             // The file must hold exactly these seven values, one per line, in this order. The
             // loader reads them by position.
-            lastScorePlayed = int.Parse(playScoreTxt);
+            int.TryParse(playScoreTxt, out lastScorePlayed);
             data_populate = currentWinStack + "\n" + bestWinStack + "\n" + currentLosingStack + "\n" + worstLosingStack + "\n" + globalWinStack
                           + "\n" + globalLosingStack + "\n" + lastScorePlayed;
             await SaveFile(gameTypeSelected.ToLower() + "_winnandlosingstack.txt", data_populate);
