@@ -34,7 +34,10 @@ static class Phones
         dataFolder ??= NewDataFolder();
         Directory.CreateDirectory(Path.Combine(dataFolder, "xwords04"));
         foreach (var (name, text) in files)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dataFolder, "xwords04", name)));
             File.WriteAllText(Path.Combine(dataFolder, "xwords04", name), text);
+        }
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder);
         CrossConnectivity.Current.IsConnected = true;
         CrossInAppBilling.Current.Reset();
