@@ -32,12 +32,6 @@ namespace Host
             catch (InvalidOperationException) { } // the phone is off
         }
 
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (IsOnLoop) { d(state); return; }
-            Invoke(() => { d(state); return 0; });
-        }
-
         public void Post(Action action) => Post(_ => action(), null);
 
         /// <summary>Runs the function on the main thread and waits for its result.</summary>

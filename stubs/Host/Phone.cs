@@ -26,7 +26,6 @@ namespace Host
         public bool Closed { get; private set; }
         public List<Exception> Errors { get; } = new List<Exception>();
         public List<string> Toasts { get; } = new List<string>();
-        public List<string> AnalyticsPages { get; } = new List<string>();
         public List<Uri> OpenedUris { get; } = new List<Uri>();
         public List<string> AlertMessages { get; } = new List<string>();
 
@@ -271,7 +270,6 @@ namespace Host
     {
         public void Track_App_Page(string pageName)
         {
-            Phone.Current?.AnalyticsPages.Add(pageName);
             Phone.Current?.Log("ANALYTICS: " + pageName);
         }
     }

@@ -4,7 +4,7 @@ using System;
 
 namespace Plugin.DeviceInfo.Abstractions
 {
-    public enum Platform { Android, iOS }
+    public enum Platform { Android }
 
     public class DeviceInfo
     {
