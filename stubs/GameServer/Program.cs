@@ -40,6 +40,9 @@ public static class GameServer
         return app;
     }
 
+    /// <summary>The set a grid belongs to: 1 for grids 1 to 500, 2 from 501.</summary>
+    static int SetOf(int grid) => (grid - 1) / 500 + 1;
+
     /// <summary>The grid numbers held for a language and size ("EN", "10x10").</summary>
     static IEnumerable<int> Grids(string dataFolder, string language, string size)
     {
@@ -53,13 +56,13 @@ public static class GameServer
     {
         string[] parts = Path.GetFileNameWithoutExtension(set).Split('_');
         if (parts.Length != 3 || !int.TryParse(parts[2], out int number)) return Enumerable.Empty<int>();
-        return Grids(dataFolder, parts[0], parts[1]).Where(n => (n - 1) / 500 + 1 == number);
+        return Grids(dataFolder, parts[0], parts[1]).Where(n => SetOf(n) == number);
     }
 
     static IEnumerable<string> Sets(string dataFolder) =>
         from language in Languages
         from size in Sizes
-        from set in Grids(dataFolder, language, size).Select(n => (n - 1) / 500 + 1).Distinct()
+        from set in Grids(dataFolder, language, size).Select(SetOf).Distinct()
         select language + "_" + size + "_" + set + ".zip";
 
     /// <summary>
@@ -71,7 +74,7 @@ public static class GameServer
     static string StockInventory(string dataFolder)
     {
         int GridCount(string language, string size) => Grids(dataFolder, language, size).Count();
-        int SetCount(string language, string size) => Grids(dataFolder, language, size).Select(n => (n - 1) / 500).Distinct().Count();
+        int SetCount(string language, string size) => Grids(dataFolder, language, size).Select(SetOf).Distinct().Count();
         var first = Languages.Take(5).ToArray();
         var lines = new List<int> { Languages.Sum(l => GridCount(l, "10x10") + GridCount(l, "6x6")) };
         foreach (var size in Sizes)
@@ -103,7 +106,7 @@ public static class GameServer
         {
             using (var list = new StreamWriter(zip.CreateEntry("contents.txt").Open(), new UTF8Encoding(false)))
                 list.Write(string.Join("\n", grids));
-            int next = grids.Count > 0 ? 500 * ((grids[0] - 1) / 500) + 1 : 0;
+            int next = grids.Count > 0 ? 500 * (SetOf(grids[0]) - 1) + 1 : 0;
             foreach (int grid in grids.TakeWhile(n => n == next++))
             {
                 using var entry = zip.CreateEntry(parts[0] + "_" + parts[1] + "_" + grid + ".txt").Open();

@@ -163,7 +163,7 @@ public class MenuTests
         string grid = "apple tree\n" + new string(' ', 10) + "\nhouse bird" + string.Concat(Enumerable.Repeat("\n" + new string(' ', 10), 7));
         string stored = Convert.ToBase64String(Crypto.EncryptAes(grid, "PASSWORD_PLACEHOLDER", Encoding.UTF8.GetBytes("xwords_test")));
         using var phone = Phones.Start(files: new[] { ("gamer_ID.txt", "xwords_test"), ("casedxwords_inapp.txt", "99"), ("games_played.txt", "EN_10x10_99.mat\n"),
-            ("preferences.txt", string.Concat(Enumerable.Repeat("True\n", 30)) + "1\n1\n1\n1\n1\n1\n1\n1\n0\nTester"), ("Stock/EN_10x10_99.mat", stored) });
+            Phones.Preferences("Tester"), ("Stock/EN_10x10_99.mat", stored) });
         Assert.Equal("EN_10x10_99.mat", phone.Get<string>("entryNameNum"));
 
         Play.Solve(phone);

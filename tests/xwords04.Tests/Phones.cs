@@ -46,6 +46,13 @@ static class Phones
         return phone;
     }
 
+    /// <summary>
+    /// preferences.txt with the 30 flags given (all on by default), the 8 volumes at 1, no
+    /// loadable sets and the nickname.
+    /// </summary>
+    public static (string, string) Preferences(string nickName, string flags = null) =>
+        ("preferences.txt", (flags ?? string.Concat(Enumerable.Repeat("True\n", 30))) + "1\n1\n1\n1\n1\n1\n1\n1\n0\n" + nickName);
+
     /// <summary>The files that make a start resume grid 2 of the default game.</summary>
     public static readonly (string, string)[] AtGridTwo = { ("casedxwords_inapp.txt", "2"), ("games_played.txt", "EN_10x10_2.mat\n") };
 

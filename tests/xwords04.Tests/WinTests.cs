@@ -78,7 +78,7 @@ public class WinTests
     [Fact]
     public void AWinWithTheTimerOffCountsInTheWinStackOnly()
     {
-        using var phone = Phones.Start(files: ("preferences.txt", "False\nTrue\nFalse\nTrue\nFalse\n" + string.Concat(Enumerable.Repeat("True\nTrue\nFalse\nTrue\nFalse\n", 5)) + "1\n1\n1\n1\n1\n1\n1\n1\n0\nTester"));
+        using var phone = Phones.Start(files: Phones.Preferences("Tester", "False\nTrue\nFalse\nTrue\nFalse\n" + string.Concat(Enumerable.Repeat("True\nTrue\nFalse\nTrue\nFalse\n", 5))));
         Assert.Equal("Time  :  Your game will not be timed", phone.Text("timePlayed"));
 
         Play.Solve(phone);
@@ -109,7 +109,7 @@ public class WinTests
     [Fact]
     public void AScoreTakesItsRankAboveEqualScoresAndTheLastRowDropsOff()
     {
-        using var phone = Phones.Start(files: ("preferences.txt", string.Concat(Enumerable.Repeat("True\n", 30)) + "1\n1\n1\n1\n1\n1\n1\n1\n0\nAda"));
+        using var phone = Phones.Start(files: Phones.Preferences("Ada"));
         string Table() => phone.GameFile("casedixwords_scores.txt");
 
         Call(phone, "Gamer_Scores_Update", "7782", "3:00").Wait();
