@@ -549,6 +549,7 @@ namespace xwords04
 				j = 0;
 				k = 0;
 				labels2Fill = string.Empty;
+				labels2Fill2 = labels2Fill.Split('\n');
 				labels2Not2Fill = string.Empty;
 				word_picked_length = 0;
 

@@ -33,7 +33,7 @@ namespace xwords04
             {
                 dialogBox_Frame.IsVisible = false;
 
-                string nickNameTemp = dialogBox_Entry.Text.Trim();
+                string nickNameTemp = (dialogBox_Entry.Text ?? string.Empty).Trim();
 
                 if (nickNameTemp != string.Empty)
                 {

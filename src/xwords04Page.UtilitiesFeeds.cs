@@ -1344,8 +1344,7 @@ namespace xwords04
                     // yellow.
                     if (timePlayed.TextColor != Color.FromRgb(0xFF, 0xEB, 0x66))
                     {
-                        keepTimerOn = !keepTimerOn;
-                        if (keepTimerOn)
+                        if (!keepTimerOn)
                         {
                             timeStop = System.DateTime.Now;
 
@@ -1353,14 +1352,16 @@ namespace xwords04
                             // 10:00:00.400, timeStart is 10:00:01.000 and the delay is 600 ms.
                             if (timeStop < timeStart)
                                 await Task.Delay(timeStart - timeStop);
-                            // The timer and score requests are restarted only after keepTimerOn
-                            // has become true.
+                            // keepTimerOn becomes true only once the wait is over, so that the
+                            // loops of before the pause end first; then they are restarted.
+                            keepTimerOn = true;
                             TmeRequest(1000);
                             ScoreRequest(1000);
                             button3.Text = AppResources.Pause;
                         }
                         else
                         {
+                            keepTimerOn = false;
                             // Pausing stamps timeStart one second ahead. A resume within that
                             // second waits out the rest, so the clock restarts no sooner than one
                             // second after the pause.

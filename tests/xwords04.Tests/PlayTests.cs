@@ -201,6 +201,34 @@ public class PlayTests
     }
 
     [Fact]
+    public void PauseAndResumeWithinASecondKeepTheClockAtOneTickASecond()
+    {
+        using var phone = Phones.Start();
+        phone.WaitForClock();
+
+        phone.Execute("tap button3");
+        phone.Execute("tap button3");
+        Thread.Sleep(1500);
+        int before = phone.Get<int>("timeCounter");
+        Thread.Sleep(3000);
+
+        Assert.InRange(phone.Get<int>("timeCounter") - before, 2, 4);
+    }
+
+    [Fact]
+    public void AfterNewAWordTappedBeforeAnyCellHasNoTarget()
+    {
+        using var phone = Phones.Start();
+        phone.Execute("tap 1,1");
+
+        phone.Tap("button4");
+        phone.Execute("tap BREAD");
+
+        phone.WaitForToast("Sorry Undisplayable target");
+        Assert.True(phone.Loop.Invoke(() => Word(phone, "BREAD", false).IsVisible));
+    }
+
+    [Fact]
     public void NewLoadsTheNextGridAndRestartsTheClockFromZero()
     {
         using var phone = Phones.Start();

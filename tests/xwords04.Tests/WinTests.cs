@@ -60,6 +60,22 @@ public class WinTests
     }
 
     [Fact]
+    public void OkOnTheNicknameWithNothingTypedKeepsMeAndTheWinStackGoesOnFromTheTypesFile()
+    {
+        using var phone = Phones.Start(files: ("casedixwords_winnandlosingstack.txt", "1\n1\n0\n0\n1\n0\n500"));
+        Win(phone);
+        phone.WaitFor(() => phone.Field<Entry>("dialogBox_Entry").IsVisible);
+
+        phone.Execute("tap dialogBox_OK_Button");
+
+        phone.WaitFor(() => phone.GameFile("casedixwords_winnandlosingstack.txt").StartsWith("2\n"));
+        string score = phone.Get<string>("playScoreTxtSave");
+        Assert.Equal("2\n2\n0\n0\n2\n0\n" + score, phone.GameFile("casedixwords_winnandlosingstack.txt"));
+        Assert.Contains(",Me," + score + ",", phone.GameFile("casedixwords_scores.txt"));
+        Assert.Empty(phone.Errors);
+    }
+
+    [Fact]
     public void AFullGridWithWrongWordsIsNotWon()
     {
         using var phone = Phones.Start();
