@@ -1683,10 +1683,12 @@ namespace xwords04
         {
             slider.StyleId = styleId.ToString();
             // Every value change calls the update action; the handler is added once per call of
-            // this method.
-            slider.ValueChanged += (sender, e) =>
+            // this method. A volume the player moves is saved with the preferences (not the
+            // values the launch loads).
+            slider.ValueChanged += async (sender, e) =>
             {
                 volumeUpdate();
+                if (!launchApp) await Gamer_Prefs_Update();
             };
             grid.Children.Add(background, column, row);
             grid.Children.Add(slider, column, row);

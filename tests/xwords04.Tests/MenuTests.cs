@@ -105,6 +105,41 @@ public class MenuTests
     }
 
     [Fact]
+    public void AStartMarksTheLanguageItPlays()
+    {
+        using var phone = Phones.Start(files: ("game_active.txt", "CasediXWords\nPortuguese\n10x10"));
+
+        Assert.Equal(new[] { 7 }, Enumerable.Range(0, 8).Where(row => Checked(phone, "games_languages_row" + row)));
+    }
+
+    [Fact]
+    public void AStartMarksTheSettingsItLoaded()
+    {
+        using var phone = Phones.Start(files: Phones.Preferences("Tester", "False\nFalse\nTrue\nTrue\nFalse\nTrue\nTrue\nFalse\nFalse\nTrue\nFalse\nFalse\nTrue\nFalse\nFalse\n"
+            + string.Concat(Enumerable.Repeat("True\nTrue\nFalse\nTrue\nFalse\n", 3))));
+
+        var marks = new[] { "casedxwordstimeron_row0", "casedxwordsscrolleron_row1", "casedxwordsruleshelper_row2", "casedxwordssoundeffects_row6", "casedxwordsbgaudio_row7",
+            "codedxwordstimeron_row0", "codedxwordsscrolleron_row1", "codedxwordsruleshelper_row2", "codedxwordssoundeffects_row6", "codedxwordsbgaudio_row7",
+            "codedxwordsrandkeyboard_row7", "codedxwordsletterweightkeyboard_row8", "codedxwordsalphakeyboard_row9", "codedxwordsqwertykeyboard_row10", "codedxwordsazertykeyboard_row11" };
+        Assert.Equal("001101100100100", string.Concat(marks.Select(image => Checked(phone, image) ? "1" : "0")));
+    }
+
+    [Fact]
+    public void AVolumeMovedAloneIsSavedAndInForceAfterARelaunch()
+    {
+        string data = Phones.NewDataFolder();
+        using (var phone = Phones.Start(data))
+        {
+            phone.Execute("tap image1");
+            phone.Execute("tap button4");
+            phone.Execute("slide casediXWordsBgAudioVolume_Slider 0.35");
+        }
+
+        using var relaunched = Phones.Start(data);
+        Assert.Equal(0.35, relaunched.Get<Slider>("casediXWordsBgAudioVolume_Slider").Value);
+    }
+
+    [Fact]
     public void SoundEffectsPlayAtTheirSlidersVolume()
     {
         using var phone = Phones.Start();
