@@ -289,7 +289,6 @@ namespace  xwords04 {
                 string entryNameNum = string.Empty;
                 IFile fileBuffer;
                 string puzzleEncrypted = string.Empty;
-                string progressText = string.Empty;
 
 
                 using (stream1 = (await puzzlezip.OpenAsync(PCLStorage.FileAccess.ReadAndWrite)))
@@ -333,11 +332,7 @@ namespace  xwords04 {
                     }
                 }
 
-                // Record the loaded zip in the games list of this folder
-                progressText = await DependencyService.Get<ISaveAndLoad>().LoadTextAsync("games_" + dirID.ToLower() + ".txt");
-
-                await DependencyService.Get<ISaveAndLoad>().SaveTextAsync
-                    ("games_" + dirID.ToLower() + ".txt", progressText + puzzlezip.Name + "\n");
+                // The callers record the loaded zip in games_stock.txt.
                 await puzzlezip.DeleteAsync();
 
                 return entryName[2].Substring(0, entryName[2].IndexOf('.')).Length.ToString();

@@ -465,7 +465,7 @@ namespace xwords04
                 await LetterHelpReset();
                 gameIsPaused = true;
             }
-            else if (getMoreGamesDialog < 2)
+            else if (getMoreGamesDialog < 2 || getMoreGamesDialog == 6)
             {
                 // Serie purchase cancelled so clean ressources for request games...
                 gamesPlayed = await fileService.LoadTextAsync("games_played.txt");
@@ -484,6 +484,7 @@ namespace xwords04
                 else if (gameTypeSelected == "CodedPerfects") { await SaveFile("codedperfects_inapp.txt", string.Empty); }
 
                 playedGrids = string.Empty;
+                decreaseGridNum = false;
                 launchApp = false;
                 newGameBusy = false;
                 dialogBox_Frame.IsVisible = false;

@@ -1,10 +1,11 @@
 // Device stand-in for Xam.Plugin.Connectivity (not served here): the phone's network state.
-// Connected unless a test's own call sets IsConnected to false.
+// The phone's only network here is the game server's stand-in: connected when the game has a
+// server set (XWORDS_SERVER_URI), offline otherwise; a test's own call may set IsConnected.
 namespace Plugin.Connectivity.Abstractions
 {
     public class Connectivity
     {
-        public bool IsConnected { get; set; } = true;
+        public bool IsConnected { get; set; } = System.Environment.GetEnvironmentVariable("XWORDS_SERVER_URI") != null;
     }
 }
 

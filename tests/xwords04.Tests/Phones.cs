@@ -56,6 +56,9 @@ static class Phones
     /// <summary>The files that make a start resume grid 2 of the default game.</summary>
     public static readonly (string, string)[] AtGridTwo = { ("casedxwords_inapp.txt", "2"), ("games_played.txt", "EN_10x10_2.mat\n") };
 
+    /// <summary>The files that make a start resume grid 501, the first of set 2, which opens its offer.</summary>
+    public static readonly (string, string)[] AtGrid501 = { ("casedxwords_inapp.txt", "501"), ("games_played.txt", "EN_10x10_501.mat\n") };
+
     public static string GameFile(this Phone phone, string name) =>
         File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "xwords04", name));
 

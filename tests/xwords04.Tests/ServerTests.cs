@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Text;
 using Plugin.Connectivity;
 using Plugin.InAppBilling;
@@ -18,21 +19,20 @@ public class ServerTests
         phone.Execute("tap image1");
         phone.Execute("tap button1");
 
-        // The server holds EN sets 10x10 1 and 2, 6x6 1; games_stock.txt lists 10x10 1 and 6x6 1.
-        phone.WaitFor(() => phone.Field<Xamarin.Forms.Label>("creditNumLabel_English").Text == "1");
+        // The server holds EN sets 10x10 2 and 6x6 2 and PT set 10x10 1; games_stock.txt lists no PT set.
+        phone.WaitFor(() => phone.Field<Xamarin.Forms.Label>("creditNumLabel_Portuguese").Text == "1");
         Assert.Equal("1000", phone.Text("localNumLabel_English"));
-        Assert.Equal("1", phone.GameFile("Preferences/purchasable_inventory.txt").Split('\n')[1]);
+        Assert.Equal("0", phone.GameFile("Preferences/purchasable_inventory.txt").Split('\n')[5]);
         Assert.Equal(DateTime.Now.ToString("dd-MM-yyyy"), phone.GameFile("Preferences/daily_inventory.txt"));
     }
 
     [Fact]
     public void PastTheBuiltInGridsTheUnpaidPurchaseFallsBackToGridOne()
     {
-        using var phone = Phones.Start(files: Phones.AtGridTwo);
+        using var phone = Phones.Start(files: Phones.AtGrid501);
 
-        phone.Tap("button4");
         Assert.True(phone.Get<Xamarin.Forms.Button>("dialogBox_GetMoreGames_OK_Button").IsVisible);
-        Assert.Equal("EN_10x10_1.zip", phone.Get<string>("serieToDownload"));
+        Assert.Equal("EN_10x10_2.zip", phone.Get<string>("serieToDownload"));
 
         phone.Tap("dialogBox_GetMoreGames_OK_Button");
 
@@ -43,10 +43,22 @@ public class ServerTests
     }
 
     [Fact]
+    public void NoToALaterSetGoesOnAtGridOne()
+    {
+        using var phone = Phones.Start(files: Phones.AtGrid501);
+
+        phone.Tap("dialogBox_GetMoreGames_Cancel_Button");
+
+        phone.WaitFor(() => phone.Field<string>("entryNameNum") == "EN_10x10_1.mat" && phone.Field<Xamarin.Forms.Grid>("grid1").Children.Count > 0);
+        Assert.Equal("1", phone.GameFile("casedxwords_inapp.txt"));
+    }
+
+    [Fact]
     public void NoToTheFirstSetOfTheCategoryTakesTheCancellation()
     {
-        using var phone = Phones.Start(files: Phones.AtGridTwo);
+        using var phone = Phones.Start(files: ("game_active.txt", "CasediXWords\nPortuguese\n10x10"));
         phone.Tap("button4");
+        Assert.Equal("PT_10x10_1.zip", phone.Get<string>("serieToDownload"));
 
         phone.Execute("tap dialogBox_GetMoreGames_Cancel_Button");
 
@@ -55,16 +67,15 @@ public class ServerTests
     }
 
     [Fact]
-    public void ASetTheServerLacksGivesTheNoSetAvailableToast()
+    public void PastTheBuiltInGridsOfAShippedSetTheServerHasNoSetAndPlayGoesBackToGridOne()
     {
-        using var phone = Phones.Start(files: ("game_active.txt", "CasediXWords\nDeutsch\n10x10"));
-        Assert.Equal("DE_10x10_1.mat", phone.Get<string>("entryNameNum"));
+        using var phone = Phones.Start(files: Phones.AtGridTwo);
 
         phone.Execute("tap button4");
 
         phone.WaitForToast("No set available for this sort");
         phone.WaitForNewGame();
-        Assert.Equal("DE_10x10_1.mat", phone.Get<string>("entryNameNum"));
+        Assert.Equal("EN_10x10_1.mat", phone.Get<string>("entryNameNum"));
     }
 
     [Fact]
@@ -76,7 +87,7 @@ public class ServerTests
 
         phone.Execute("tap 250");
         phone.WaitFor(() => phone.Field<Xamarin.Forms.Picker>("dialogBox_Picker").IsVisible);
-        Assert.Equal(new[] { "EN::10x10::2 (2,39 €)" }, phone.Get<Xamarin.Forms.Picker>("dialogBox_Picker").Items);
+        Assert.Equal(new[] { "EN::10x10::2 (2,39 €)", "EN::6x6::2 (2,39 €)", "PT::10x10::1 (2,39 €)" }, phone.Get<Xamarin.Forms.Picker>("dialogBox_Picker").Items);
 
         phone.Execute("pick 0");
         phone.Execute("tap dialogBox_ChooseSet_OK_Button");
@@ -88,19 +99,18 @@ public class ServerTests
     [Fact]
     public void APaidSetIsDownloadedEncryptedWithTheGamersSaltAndItsGridLoads()
     {
-        using var phone = Phones.Start(files: Phones.AtGridTwo);
-        CrossInAppBilling.Current.RecordPayment("en_10x10_1");
-        phone.Tap("button4");
+        using var phone = Phones.Start(files: Phones.AtGrid501);
+        CrossInAppBilling.Current.RecordPayment("en_10x10_2");
 
         phone.Execute("tap dialogBox_GetMoreGames_OK_Button");
 
         phone.WaitForToast("Thank you for your purchase !", 30);
-        phone.WaitFor(() => phone.Field<string>("gridNew") == ServerGrid("EN_10x10", 3).Replace("\n", ""), 30);
-        Assert.Equal("EN_10x10_3.mat", phone.Get<string>("entryNameNum"));
+        phone.WaitFor(() => phone.Field<string>("gridNew") == ServerGrid("EN_10x10", 501).Replace("\n", ""), 30);
+        Assert.Equal("EN_10x10_501.mat", phone.Get<string>("entryNameNum"));
         byte[] salt2 = Encoding.UTF8.GetBytes(phone.GameFile("gamer_ID.txt"));
-        string stored = phone.GameFile("Stock/EN_10x10_4.mat");
-        Assert.Equal(ServerGrid("EN_10x10", 4), Crypto.DecryptAes(Convert.FromBase64String(stored), "PASSWORD_PLACEHOLDER", salt2));
-        Assert.Contains("EN_10x10_1.zip", phone.GameFile("games_stock.txt").Split('\n').Skip(16));
+        string stored = phone.GameFile("Stock/EN_10x10_502.mat");
+        Assert.Equal(ServerGrid("EN_10x10", 502), Crypto.DecryptAes(Convert.FromBase64String(stored), "PASSWORD_PLACEHOLDER", salt2));
+        Assert.Equal(new[] { "EN_10x10_2.zip" }, phone.GameFile("games_stock.txt").Split('\n').Skip(16).Where(set => set != ""));
     }
 
     [Fact]
@@ -119,16 +129,16 @@ public class ServerTests
     public async Task RestoreDownloadsAnOwnedSetThatIsNotYetDownloaded()
     {
         using var phone = Phones.Start();
-        CrossInAppBilling.Current.RecordPayment("en_6x6_1");
-        await CrossInAppBilling.Current.PurchaseAsync("en_6x6_1", ItemType.InAppPurchase, "test", new InAppBillingVerifyPurchase());
+        CrossInAppBilling.Current.RecordPayment("en_6x6_2");
+        await CrossInAppBilling.Current.PurchaseAsync("en_6x6_2", ItemType.InAppPurchase, "test", new InAppBillingVerifyPurchase());
         phone.Execute("tap image1");
         phone.Execute("tap button1");
 
         phone.Execute("tap 251");
 
-        phone.WaitForToast("Restore purchases and/or subscriptions (1 / 1 : Set EN::6x6::1)");
+        phone.WaitForToast("Restore purchases and/or subscriptions (1 / 1 : Set EN::6x6::2)");
         phone.WaitForToast("Your previously purchased or subscribed sets had been successfully restored.", 30);
-        Assert.True(phone.GameFileExists("Stock/EN_6x6_3.mat"));
+        Assert.True(phone.GameFileExists("Stock/EN_6x6_501.mat"));
     }
 
     [Fact]
@@ -153,6 +163,37 @@ public class ServerTests
         var form = new FormUrlEncodedContent(new Dictionary<string, string> { { "Query", "NetScoresDisplay" } });
         var answer = await new HttpClient().PostAsync(Environment.GetEnvironmentVariable("XWORDS_SERVER_URI"), form);
         return await answer.Content.ReadAsStringAsync();
+    }
+
+    [Fact]
+    public void WithoutTheServerTheHostsPhoneIsOfflineAndTheGameTakesItsOfflinePaths()
+    {
+        string data = Phones.NewDataFolder();
+        Directory.CreateDirectory(Path.Combine(data, "xwords04"));
+        foreach (var (name, text) in Phones.AtGridTwo)
+            File.WriteAllText(Path.Combine(data, "xwords04", name), text);
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true };
+        start.Environment.Remove("XWORDS_SERVER_URI");
+        start.Environment["XDG_DATA_HOME"] = data;
+
+        using var host = Process.Start(start);
+        var screens = new StringBuilder();
+        host.OutputDataReceived += (sender, e) => { lock (screens) screens.AppendLine(e.Data); };
+        host.BeginOutputReadLine();
+        bool Shows(string text) { lock (screens) return screens.ToString().Contains(text); }
+        void WaitFor(string text) { for (int tries = 0; !Shows(text) && tries < 600; tries++) Thread.Sleep(100); }
+        WaitFor("timePlayed");
+        foreach (string line in new[] { "tap image1", "tap button1", "tap button5", "tap button4" })
+        {
+            host.StandardInput.WriteLine(line);
+            Thread.Sleep(2000);
+        }
+        WaitFor("TOAST: Internet access is required to get the games available for provisionning.");
+        host.StandardInput.WriteLine("quit");
+
+        Assert.True(host.WaitForExit(30000));
+        Assert.True(Shows("TOAST: Internet access is required to get the games available for provisionning."));
+        Assert.False(Shows("ERROR"));
     }
 
     [Fact]
