@@ -94,6 +94,7 @@ public class MenuTests
         using (var relaunched = Phones.Start(data))
         {
             Assert.Equal("Time  :  Your game will not be timed", relaunched.Text("timePlayed"));
+            Assert.Equal(0.5, relaunched.Get<Slider>("casediXWordsBgAudioVolume_Slider").Value);
             Audio.Manager.PlaySound("none");
             relaunched.Execute("tap 1,1");
             Assert.Equal("none", Audio.Manager.LastSound);
@@ -122,21 +123,6 @@ public class MenuTests
             "codedxwordstimeron_row0", "codedxwordsscrolleron_row1", "codedxwordsruleshelper_row2", "codedxwordssoundeffects_row6", "codedxwordsbgaudio_row7",
             "codedxwordsrandkeyboard_row7", "codedxwordsletterweightkeyboard_row8", "codedxwordsalphakeyboard_row9", "codedxwordsqwertykeyboard_row10", "codedxwordsazertykeyboard_row11" };
         Assert.Equal("001101100100100", string.Concat(marks.Select(image => Checked(phone, image) ? "1" : "0")));
-    }
-
-    [Fact]
-    public void AVolumeMovedAloneIsSavedAndInForceAfterARelaunch()
-    {
-        string data = Phones.NewDataFolder();
-        using (var phone = Phones.Start(data))
-        {
-            phone.Execute("tap image1");
-            phone.Execute("tap button4");
-            phone.Execute("slide casediXWordsBgAudioVolume_Slider 0.35");
-        }
-
-        using var relaunched = Phones.Start(data);
-        Assert.Equal(0.35, relaunched.Get<Slider>("casediXWordsBgAudioVolume_Slider").Value);
     }
 
     [Fact]
