@@ -37,13 +37,44 @@ namespace xwords04
                 await Gamer_Games_Prefs_Load();
                 await Gamer_Prefs_Load();
                 // The Games and Settings screens mark what was loaded, through the mark-only codes.
-                await GamesConfSetter(70 + Array.IndexOf(new[] { "Deutsch", "English", "French", "Italian", "Spanish", "Dutch", "Latin", "Portuguese" }, gameLanguageSelected));
-                if (casediXWordsTimer) await GamesConfSetter(34); if (casediXWordsMatchingWordsHelper) await GamesConfSetter(31); if (casediXWordsRulesHelper) await GamesConfSetter(32); if (casediXWordsSoundEffects) await GamesConfSetter(33); if (casediXWordsBgAudio) await GamesConfSetter(3044);
-                if (codediXWordsTimer) await GamesConfSetter(44); if (codediXWordsMatchingWordsHelper) await GamesConfSetter(41); if (codediXWordsRulesHelper) await GamesConfSetter(42); if (codediXWordsSoundEffects) await GamesConfSetter(43); if (codediXWordsBgAudio) await GamesConfSetter(4044);
-                if (codedxwordsrandkeyboard) await GamesConfSetter(45); if (codedxwordsletterweightkeyboard) await GamesConfSetter(46); if (codedxwordsalphakeyboard) await GamesConfSetter(47); if (codedxwordsqwertykeyboard) await GamesConfSetter(48); if (codedxwordsazertykeyboard) await GamesConfSetter(49);
-                if (casedPerfectsTimer) await GamesConfSetter(54); if (casedPerfectsMatchingWordsHelper) await GamesConfSetter(51); if (casedPerfectsRulesHelper) await GamesConfSetter(52); if (casedPerfectsSoundEffects) await GamesConfSetter(53); if (casedPerfectsBgAudio) await GamesConfSetter(5044);
-                if (codedPerfectsTimer) await GamesConfSetter(64); if (codedPerfectsMatchingWordsHelper) await GamesConfSetter(61); if (codedPerfectsRulesHelper) await GamesConfSetter(62); if (codedPerfectsSoundEffects) await GamesConfSetter(63); if (codedPerfectsBgAudio) await GamesConfSetter(6044);
-                if (codedperfectsrandkeyboard) await GamesConfSetter(65); if (codedperfectsletterweightkeyboard) await GamesConfSetter(66); if (codedperfectsalphakeyboard) await GamesConfSetter(67); if (codedperfectsqwertykeyboard) await GamesConfSetter(68); if (codedperfectsazertykeyboard) await GamesConfSetter(69);
+                if (gameLanguageSelected == "Deutsch") { await GamesConfSetter(70); }
+                else if (gameLanguageSelected == "English") { await GamesConfSetter(71); }
+                else if (gameLanguageSelected == "French") { await GamesConfSetter(72); }
+                else if (gameLanguageSelected == "Italian") { await GamesConfSetter(73); }
+                else if (gameLanguageSelected == "Spanish") { await GamesConfSetter(74); }
+                else if (gameLanguageSelected == "Dutch") { await GamesConfSetter(75); }
+                else if (gameLanguageSelected == "Latin") { await GamesConfSetter(76); }
+                else if (gameLanguageSelected == "Portuguese") { await GamesConfSetter(77); }
+                if (casediXWordsTimer) { await GamesConfSetter(34); }
+                if (casediXWordsMatchingWordsHelper) { await GamesConfSetter(31); }
+                if (casediXWordsRulesHelper) { await GamesConfSetter(32); }
+                if (casediXWordsSoundEffects) { await GamesConfSetter(33); }
+                if (casediXWordsBgAudio) { await GamesConfSetter(3044); }
+                if (codediXWordsTimer) { await GamesConfSetter(44); }
+                if (codediXWordsMatchingWordsHelper) { await GamesConfSetter(41); }
+                if (codediXWordsRulesHelper) { await GamesConfSetter(42); }
+                if (codediXWordsSoundEffects) { await GamesConfSetter(43); }
+                if (codediXWordsBgAudio) { await GamesConfSetter(4044); }
+                if (codedxwordsrandkeyboard) { await GamesConfSetter(45); }
+                if (codedxwordsletterweightkeyboard) { await GamesConfSetter(46); }
+                if (codedxwordsalphakeyboard) { await GamesConfSetter(47); }
+                if (codedxwordsqwertykeyboard) { await GamesConfSetter(48); }
+                if (codedxwordsazertykeyboard) { await GamesConfSetter(49); }
+                if (casedPerfectsTimer) { await GamesConfSetter(54); }
+                if (casedPerfectsMatchingWordsHelper) { await GamesConfSetter(51); }
+                if (casedPerfectsRulesHelper) { await GamesConfSetter(52); }
+                if (casedPerfectsSoundEffects) { await GamesConfSetter(53); }
+                if (casedPerfectsBgAudio) { await GamesConfSetter(5044); }
+                if (codedPerfectsTimer) { await GamesConfSetter(64); }
+                if (codedPerfectsMatchingWordsHelper) { await GamesConfSetter(61); }
+                if (codedPerfectsRulesHelper) { await GamesConfSetter(62); }
+                if (codedPerfectsSoundEffects) { await GamesConfSetter(63); }
+                if (codedPerfectsBgAudio) { await GamesConfSetter(6044); }
+                if (codedperfectsrandkeyboard) { await GamesConfSetter(65); }
+                if (codedperfectsletterweightkeyboard) { await GamesConfSetter(66); }
+                if (codedperfectsalphakeyboard) { await GamesConfSetter(67); }
+                if (codedperfectsqwertykeyboard) { await GamesConfSetter(68); }
+                if (codedperfectsazertykeyboard) { await GamesConfSetter(69); }
             }
 
             // Scoring starts with each game: a placed cell is worth 10 (40 when right), a letter

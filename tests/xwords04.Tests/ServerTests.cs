@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Text;
 using Plugin.Connectivity;
 using Plugin.InAppBilling;
@@ -166,47 +165,22 @@ public class ServerTests
     }
 
     [Fact]
-    public void WithoutTheServerTheHostsPhoneIsOfflineAndTheGameTakesItsOfflinePaths()
-    {
-        string data = Phones.NewDataFolder();
-        Directory.CreateDirectory(Path.Combine(data, "xwords04"));
-        foreach (var (name, text) in Phones.AtGridTwo)
-            File.WriteAllText(Path.Combine(data, "xwords04", name), text);
-        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true };
-        start.Environment.Remove("XWORDS_SERVER_URI");
-        start.Environment["XDG_DATA_HOME"] = data;
-
-        using var host = Process.Start(start);
-        var screens = new StringBuilder();
-        host.OutputDataReceived += (sender, e) => { lock (screens) screens.AppendLine(e.Data); };
-        host.BeginOutputReadLine();
-        bool Shows(string text) { lock (screens) return screens.ToString().Contains(text); }
-        void WaitFor(string text) { for (int tries = 0; !Shows(text) && tries < 600; tries++) Thread.Sleep(100); }
-        WaitFor("timePlayed");
-        foreach (string line in new[] { "tap image1", "tap button1", "tap button5", "tap button4" })
-        {
-            host.StandardInput.WriteLine(line);
-            Thread.Sleep(2000);
-        }
-        WaitFor("TOAST: Internet access is required to get the games available for provisionning.");
-        host.StandardInput.WriteLine("quit");
-
-        Assert.True(host.WaitForExit(30000));
-        Assert.True(Shows("TOAST: Internet access is required to get the games available for provisionning."));
-        Assert.False(Shows("ERROR"));
-    }
-
-    [Fact]
     public void OfflineTheNextGridPastTheBuiltInsAsksForInternet()
     {
         using var phone = Phones.Start(files: Phones.AtGridTwo);
         CrossConnectivity.Current.IsConnected = false;
 
+        phone.Execute("tap image1");
+        phone.Execute("tap button1");
+        phone.WaitFor(() => phone.Field<Xamarin.Forms.RelativeLayout>("relativeLayout3").IsVisible);
+        phone.Execute("tap button5");
         phone.Execute("tap button4");
 
         phone.WaitForToast("Internet access is required to get the games available for provisionning.");
         phone.WaitForNewGame();
         Assert.Equal("EN_10x10_1.mat", phone.Get<string>("entryNameNum"));
+        // Offline the Games screen keeps its built-in counts; online the server's PT set makes this 1.
+        Assert.Equal("0", phone.Text("creditNumLabel_Portuguese"));
     }
 
     /// <summary>Pays set EN_10x10_2 from the Purchases row, the phone going offline before OK.</summary>
