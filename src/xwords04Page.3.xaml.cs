@@ -104,8 +104,12 @@ namespace xwords04
         {
             fileLoad = await fileService.LoadTextAsync(gameTypeSelected.ToLower() + "_winnandlosingstack.txt");
             fileLoaded = fileLoad.Split('\n');
-            currentWinStack = int.Parse(fileLoaded[0]); bestWinStack = int.Parse(fileLoaded[1]); currentLosingStack = int.Parse(fileLoaded[2]);
-            worstLosingStack = int.Parse(fileLoaded[3]); globalWinStack = int.Parse(fileLoaded[4]); globalLosingStack = int.Parse(fileLoaded[5]);
+            currentWinStack = int.Parse(fileLoaded[0]);
+            bestWinStack = int.Parse(fileLoaded[1]);
+            currentLosingStack = int.Parse(fileLoaded[2]);
+            worstLosingStack = int.Parse(fileLoaded[3]);
+            globalWinStack = int.Parse(fileLoaded[4]);
+            globalLosingStack = int.Parse(fileLoaded[5]);
             if (targetedStack == "CurrentWinStack")
             {
                 if (plusOrMinus > 0)

@@ -4,7 +4,7 @@ using Xamarin.Forms;
 /// <summary>Plays the cased games from the host as a player does.</summary>
 static class Play
 {
-    static readonly Color Highlight = Color.FromRgb(255, 235, 102);
+    public static readonly Color Highlight = Color.FromRgb(255, 235, 102);
 
     /// <summary>The solution's words (upper case) with their cells "column,row", rows then columns.</summary>
     public static List<(string Word, List<string> Cells)> Words(Phone phone)

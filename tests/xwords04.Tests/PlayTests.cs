@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>Playing the cased and coded games from the host: taps on cells, words, keys and buttons.</summary>
 public class PlayTests
 {
-    static readonly Color Highlight = Color.FromRgb(255, 235, 102);
-
     static readonly (string, string) Coded = ("game_active.txt", "CodediXWords\nEnglish\n10x10");
 
     static List<string> Cells(params string[] cells) => cells.ToList();
@@ -81,7 +79,7 @@ public class PlayTests
     {
         using var phone = Phones.Start();
         List<string> Coloured() => phone.Loop.Invoke(() => phone.Field<Grid>("casedGamesTapableWordsList_Grid").Children.OfType<Label>()
-            .Where(w => w.TextColor == Highlight && w.ClassId != "label_word_strike").Select(w => w.Text).OrderBy(w => w).ToList());
+            .Where(w => w.TextColor == Play.Highlight && w.ClassId != "label_word_strike").Select(w => w.Text).OrderBy(w => w).ToList());
 
         phone.Execute("tap 1,1");
         Assert.Equal(new[] { "APPLE", "GREEN", "HOUSE", "STONE", "WATER" }, Coloured());
@@ -133,7 +131,7 @@ public class PlayTests
 
         string run = phone.Get<string>("gridNew").Substring(0, 5).ToUpper();
         var marked = phone.Loop.Invoke(() => phone.Field<Grid>("grid9").Children.OfType<Label>()
-            .Where(k => k.ClassId.StartsWith("label_letter,") && k.TextColor == Highlight).Select(k => k.Text).OrderBy(k => k).ToList());
+            .Where(k => k.ClassId.StartsWith("label_letter,") && k.TextColor == Play.Highlight).Select(k => k.Text).OrderBy(k => k).ToList());
         Assert.Equal(run.Distinct().Select(c => c.ToString()).OrderBy(k => k), marked);
     }
 
@@ -281,7 +279,6 @@ public class PlayTests
         phone.Execute("tap button2");
 
         phone.WaitForToast("Sorry \"{0}\" has errors");
-        var marked = phone.Loop.Invoke(() => phone.Field<Grid>("grid1").Children.OfType<Label>().Where(c => c.BackgroundColor == Highlight).Select(c => c.ClassId).ToList());
-        Assert.Equal(Cells("1,1", "2,1", "3,1", "4,1"), marked);
+        Assert.Equal(Cells("1,1", "2,1", "3,1", "4,1"), Play.Highlighted(phone));
     }
 }
