@@ -13,6 +13,26 @@ namespace  xwords04 {
     /// </summary>
     public static class RestfulService {
         /// <summary>
+        /// Posts the form. Null when the server can't be reached or answers with an error status,
+        /// so that each request's own fallback answers instead of the error.
+        /// </summary>
+        static async Task<HttpResponseMessage> Post(string ServerUri, FormUrlEncodedContent content)
+        {
+            try
+            {
+                var response = await new HttpClient().PostAsync(ServerUri, content);
+                if (response.IsSuccessStatusCode)
+                {
+                    return response;
+                }
+            }
+            catch (HttpRequestException)
+            {
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Send the device details to the server and request the stock inventory
         /// </summary>
         public static async Task<string>  StockInventory(string ServerUri,
@@ -64,7 +84,7 @@ namespace  xwords04 {
             };
 
             var content = new FormUrlEncodedContent(dict);
-            var response = await new HttpClient().PostAsync(ServerUri, content);
+            var response = await Post(ServerUri, content);
 
 
             if (response != null)
@@ -116,7 +136,7 @@ namespace  xwords04 {
                     {"GameScore", Score+"|"+XWordsPlatform}
             };
             var content = new FormUrlEncodedContent(dict);
-            var response = await new HttpClient().PostAsync(ServerUri, content);
+            var response = await Post(ServerUri, content);
             if (response != null)
             {
                 responseContent = response.Content.ReadAsStringAsync().Result;
@@ -165,7 +185,7 @@ namespace  xwords04 {
                     {"Query", "NetScoresDisplay"}
             };
             var content = new FormUrlEncodedContent(dict);
-            var response = await new HttpClient().PostAsync(ServerUri, content);
+            var response = await Post(ServerUri, content);
             if (response != null)
             {
                 responseContent = response.Content.ReadAsStringAsync().Result;
@@ -215,7 +235,7 @@ namespace  xwords04 {
                     {"SetID", Set}
             };
             var content = new FormUrlEncodedContent(dict);
-            var response = await new HttpClient().PostAsync(ServerUri, content);
+            var response = await Post(ServerUri, content);
             if (response != null)
             {
                 return response.Content.ReadAsStringAsync().Result;
@@ -270,7 +290,7 @@ namespace  xwords04 {
             };
 
             var content = new FormUrlEncodedContent(dict);
-            var response = await new HttpClient().PostAsync(ServerUri, content);
+            var response = await Post(ServerUri, content);
             if (response != null)
             {
                 // From the zip name calibrate subsequent new puzzle filenames
@@ -304,7 +324,8 @@ namespace  xwords04 {
                         }
                         foreach (ZipArchiveEntry entry in zip.Entries)
                         {
-                            // Stock sets start at offset -500 and skip the first entry
+                            // Stock sets start at offset -500, skip the first entry and end with the set's
+                            // 500th grid; other folders take every entry from offset 0.
                             if ((dirID == "Stock" && i != -500) || dirID != "Stock")
                             {
                                 entryNameNum = string.Empty;
@@ -314,8 +335,9 @@ namespace  xwords04 {
 
                                 stream2 = await ((await folder.CreateFileAsync(entryNameNum, PCLStorage.CreationCollisionOption.ReplaceExisting)).OpenAsync(PCLStorage.FileAccess.ReadAndWrite));
                                 using (Stream outPutStream = stream2)
+                                using (Stream entryStream = entry.Open())
                                 {
-                                    await entry.Open().CopyToAsync(outPutStream);
+                                    await entryStream.CopyToAsync(outPutStream);
                                 }
                                 fileBuffer = await folder.GetFileAsync(entryNameNum);
                                 puzzleEncrypted = Convert.ToBase64String(Crypto.EncryptAes(await fileBuffer.ReadAllTextAsync(),
@@ -324,7 +346,7 @@ namespace  xwords04 {
                                 await fileBuffer.WriteAllTextAsync(puzzleEncrypted);
                             }
                             i++;
-                            if (i == 1)
+                            if (dirID == "Stock" && i == 1)
                             {
                                 break;
                             }
@@ -382,7 +404,7 @@ namespace  xwords04 {
                     {"Query", "PurchasableSets"}
             };
             var content = new FormUrlEncodedContent(dict);
-            var response = await new HttpClient().PostAsync(ServerUri, content);
+            var response = await Post(ServerUri, content);
             if (response != null)
             {
                 responseContent = response.Content.ReadAsStringAsync().Result;

@@ -1,4 +1,9 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Plugin.Connectivity;
 using Plugin.InAppBilling;
 using Plugin.InAppBilling.Abstractions;
@@ -181,6 +186,42 @@ public class ServerTests
         Assert.Equal("EN_10x10_1.mat", phone.Get<string>("entryNameNum"));
         // Offline the Games screen keeps its built-in counts; online the server's PT set makes this 1.
         Assert.Equal("0", phone.Text("creditNumLabel_Portuguese"));
+    }
+
+    [Fact]
+    public async Task AnErrorStatusFromTheServerIsNoAnswerAndNoSet()
+    {
+        await using var failing = WebApplication.CreateSlimBuilder(new[] { "--urls", "http://127.0.0.1:0" }).Build();
+        failing.MapPost("/{**path}", () => Results.Text("Server error", statusCode: 500));
+        await failing.StartAsync();
+        using var phone = Phones.Start();
+        string address = failing.Urls.First() + "/";
+
+        Assert.Equal("KO", await RestfulService.RemoteStockLoad(address, "EN_10x10_2.zip", "PASSWORD_PLACEHOLDER", Encoding.UTF8.GetBytes("salt"), "Stock"));
+        Assert.Null(await RestfulService.StockInventory(address, "Android", "9.0", "Phone", "id", ""));
+    }
+
+    [Fact]
+    public void WithTheServerOutOfReachTheNextGridPastTheBuiltInsFallsBackToGridOne()
+    {
+        using var phone = Phones.Start(files: Phones.AtGridTwo);
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        var serverUri = typeof(xwords04Page).GetField("iXWordsServerUri", BindingFlags.Static | BindingFlags.NonPublic);
+        serverUri.SetValue(null, "http://127.0.0.1:" + closedPort + "/");
+        try
+        {
+            phone.Tap("button4");
+        }
+        finally
+        {
+            serverUri.SetValue(null, Environment.GetEnvironmentVariable("XWORDS_SERVER_URI"));
+        }
+
+        Assert.Equal("EN_10x10_1.mat", phone.Get<string>("entryNameNum"));
+        Assert.Empty(phone.Errors);
     }
 
     /// <summary>Pays set EN_10x10_2 from the Purchases row, the phone going offline before OK.</summary>
