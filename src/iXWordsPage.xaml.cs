@@ -65,6 +65,10 @@ namespace xwords04
                     gameSizeSelected = "10x10";
                     games_sizes_row0.Source = "checked.png";
                     games_sizes_row1.Source = "unchecked.png";
+                    // Both size rows in grid8 are re-expanded too, as the Perfects types do.
+                    grid8.RowDefinitions[0].Height = 70;
+                    grid8.RowDefinitions[1].Height = 70;
+                    grid8.RowSpacing = 2;
                     // Every row except the chosen one is set to zero height, so only the chosen
                     // row stays visible while collapsed.
                     grid6.RowDefinitions[1].Height = 0;
@@ -106,6 +110,9 @@ namespace xwords04
                     gameSizeSelected = "10x10";
                     games_sizes_row0.Source = "checked.png";
                     games_sizes_row1.Source = "unchecked.png";
+                    grid8.RowDefinitions[0].Height = 70;
+                    grid8.RowDefinitions[1].Height = 70;
+                    grid8.RowSpacing = 2;
                     grid6.RowDefinitions[0].Height = 0;
                     grid6.RowDefinitions[2].Height = 0;
                     grid6.RowDefinitions[3].Height = 0;

@@ -43,6 +43,7 @@ namespace xwords04
             // the collection being enumerated. Every child must be a Label, or the cast throws.
             foreach (Label item in grid9.Children.Reverse()) { grid9.Children.Remove(item); }
             foreach (var item in grid9.ColumnDefinitions.Reverse()) { grid9.ColumnDefinitions.Remove(item); }
+            foreach (var item in grid9.RowDefinitions.Reverse()) { grid9.RowDefinitions.Remove(item); }
 
             // Collects the distinct non-space letters of the grid in order of first appearance.
             // For example, "AB BA C" gives "ABC". Keys for letters not in this set are hidden
@@ -206,6 +207,7 @@ namespace xwords04
                                 { if (item.BackgroundColor == Color.FromRgb(255, 235, 102)) { item.BackgroundColor = Color.FromRgba(255, 245, 235, 255); } }
                                 // On a solved grid this adds scoreCounter - scoreBonus on top of
                                 // the score, except with the frequency keyboard.
+                                int scoreBeforeBonus = scoreCounter;
                                 if ((gameTypeSelected == "CodediXWords" && !codedxwordsletterweightkeyboard) || (gameTypeSelected == "CodedPerfects" && !codedperfectsletterweightkeyboard)) { scoreCounter += (scoreCounter - scoreBonus); }
                                 // A rating prompt is flagged on grids 99, 198 and so on, and on
                                 // grid 0.
@@ -213,8 +215,8 @@ namespace xwords04
                                 timePlayed.TextColor = Color.FromRgb(255, 235, 102); playScore.TextColor = Color.FromRgb(255, 235, 102);
                                 if ((gameTypeSelected == "CasediXWords" && casediXWordsSoundEffects) || (gameTypeSelected == "CodediXWords" && codediXWordsSoundEffects) || (gameTypeSelected == "CasedPerfects" && casedPerfectsSoundEffects) || (gameTypeSelected == "CodedPerfects" && codedPerfectsSoundEffects)) { if (Audio.Manager.EffectsVolume > 0f) await Audio.Manager.PlaySound(applaudissements[random1.Next(applaudissements.Length)]); }
                                 await this.ShakeElement(relativeLayout0);
-                                // The speed-up bonus shown is scoreCounter / 2 - scoreBonus.
-                                await ScDialogs("ToastMessage", xwords04.Resx.AppResources.Congratulations + " " + xwords04.Resx.AppResources.GridOK + " " + xwords04.Resx.AppResources.YourScore + " " + playScore.Text + " " + xwords04.Resx.AppResources.SpeedupBonus + " " + (scoreCounter / 2 - scoreBonus) + " " + xwords04.Resx.AppResources.Exclamation, 4000);
+                                // The speed-up bonus shown is what was added above.
+                                await ScDialogs("ToastMessage", xwords04.Resx.AppResources.Congratulations + " " + xwords04.Resx.AppResources.GridOK + " " + xwords04.Resx.AppResources.YourScore + " " + playScore.Text + " " + xwords04.Resx.AppResources.SpeedupBonus + " " + (scoreCounter - scoreBeforeBonus) + " " + xwords04.Resx.AppResources.Exclamation, 4000);
 
                                 // Keeps the text after the first space. For example, "Score 120"
                                 // gives "120".

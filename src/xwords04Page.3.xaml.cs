@@ -286,11 +286,9 @@ namespace xwords04
 
         async Task RateThisAppIniter()
         {
-            // Both version parts are tested on their own. 10.2 shows the prompt, while 10.3 and
-            // 9.3 do not, because their Minor value is 3.
+            // The version is compared as a whole: 10.2 and 9.3 show the prompt, 10.3 does not.
             if (activePlatform == "iOS"
-                && CrossDeviceInfo.Current.VersionNumber.Major <= 10
-                && CrossDeviceInfo.Current.VersionNumber.Minor < 3)
+                && CrossDeviceInfo.Current.VersionNumber < new Version(10, 3))
             { await ScDialogs("RateThisiOSApp", string.Empty, 0); }
             else if (activePlatform == "Android")
             { await ScDialogs("RateThisAndroidApp", string.Empty, 0); }

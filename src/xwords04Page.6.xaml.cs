@@ -269,9 +269,12 @@ namespace xwords04
 				
 				if(entryNameNumExists == true)
 				{
-					// The history and counter are written only once the grid is found in Stock, so
-					// an unavailable grid does not advance the saved progress.
-					await SaveFile("games_played.txt", entryNameNum + "\n" + gamesPlayed);
+					// A new grid's history and counter were saved above already, and a resumed or
+					// replayed grid heads the history already: it is added only where it does not.
+					if(gamesPlayed.Split('\n')[0] != entryNameNum)
+					{
+						await SaveFile("games_played.txt", entryNameNum + "\n" + gamesPlayed);
+					}
 					
 					if(gameTypeSelected == "CasediXWords")
 					{
@@ -434,9 +437,9 @@ namespace xwords04
 
 				// Builds the transposed grid: each output line is one column, read by stepping the
 				// column width through the flat string. For 10x10, column 3 takes indices 3, 13,
-				// 23 … 93. Only widths 15, 10 and 6 are handled; any other width leaves this
-				// string empty.
-				if(colsnb == 15)
+				// 23 … 93. Only widths 15, 10 and 6 are handled; any other width, or a grid shorter
+				// or longer than cols × rows, leaves this string empty for the length check below.
+				if(colsnb == 15 && gridNew.Length == (colsnb * rowsnb))
 				{
 					gridNew_Vertical += gridNew.Substring(0, 1) + gridNew.Substring(15, 1) + gridNew.Substring(30, 1) + gridNew.Substring(45, 1) + gridNew.Substring(60, 1) + gridNew.Substring(75, 1) + gridNew.Substring(90, 1) + gridNew.Substring(105, 1) + gridNew.Substring(120, 1) + gridNew.Substring(135, 1) + gridNew.Substring(150, 1) + gridNew.Substring(165, 1) + gridNew.Substring(180, 1) + gridNew.Substring(195, 1) + gridNew.Substring(210, 1) + "\n";
 					gridNew_Vertical += gridNew.Substring(1, 1) + gridNew.Substring(16, 1) + gridNew.Substring(31, 1) + gridNew.Substring(46, 1) + gridNew.Substring(61, 1) + gridNew.Substring(76, 1) + gridNew.Substring(91, 1) + gridNew.Substring(106, 1) + gridNew.Substring(121, 1) + gridNew.Substring(136, 1) + gridNew.Substring(151, 1) + gridNew.Substring(166, 1) + gridNew.Substring(181, 1) + gridNew.Substring(196, 1) + gridNew.Substring(211, 1) + "\n";
@@ -454,7 +457,7 @@ namespace xwords04
 					gridNew_Vertical += gridNew.Substring(13, 1) + gridNew.Substring(28, 1) + gridNew.Substring(43, 1) + gridNew.Substring(58, 1) + gridNew.Substring(73, 1) + gridNew.Substring(88, 1) + gridNew.Substring(103, 1) + gridNew.Substring(118, 1) + gridNew.Substring(133, 1) + gridNew.Substring(148, 1) + gridNew.Substring(163, 1) + gridNew.Substring(178, 1) + gridNew.Substring(193, 1) + gridNew.Substring(208, 1) + gridNew.Substring(223, 1) + "\n";
 					gridNew_Vertical += gridNew.Substring(14, 1) + gridNew.Substring(29, 1) + gridNew.Substring(44, 1) + gridNew.Substring(59, 1) + gridNew.Substring(74, 1) + gridNew.Substring(89, 1) + gridNew.Substring(104, 1) + gridNew.Substring(119, 1) + gridNew.Substring(134, 1) + gridNew.Substring(149, 1) + gridNew.Substring(164, 1) + gridNew.Substring(179, 1) + gridNew.Substring(194, 1) + gridNew.Substring(209, 1) + gridNew.Substring(224, 1) + "\n";
 				}
-				else if(colsnb == 10)
+				else if(colsnb == 10 && gridNew.Length == (colsnb * rowsnb))
 				{
 					gridNew_Vertical += gridNew.Substring(0, 1) + gridNew.Substring(10, 1) + gridNew.Substring(20, 1) + gridNew.Substring(30, 1) + gridNew.Substring(40, 1) + gridNew.Substring(50, 1) + gridNew.Substring(60, 1) + gridNew.Substring(70, 1) + gridNew.Substring(80, 1) + gridNew.Substring(90, 1) + "\n";
 					gridNew_Vertical += gridNew.Substring(1, 1) + gridNew.Substring(11, 1) + gridNew.Substring(21, 1) + gridNew.Substring(31, 1) + gridNew.Substring(41, 1) + gridNew.Substring(51, 1) + gridNew.Substring(61, 1) + gridNew.Substring(71, 1) + gridNew.Substring(81, 1) + gridNew.Substring(91, 1) + "\n";
@@ -467,7 +470,7 @@ namespace xwords04
 					gridNew_Vertical += gridNew.Substring(8, 1) + gridNew.Substring(18, 1) + gridNew.Substring(28, 1) + gridNew.Substring(38, 1) + gridNew.Substring(48, 1) + gridNew.Substring(58, 1) + gridNew.Substring(68, 1) + gridNew.Substring(78, 1) + gridNew.Substring(88, 1) + gridNew.Substring(98, 1) + "\n";
 					gridNew_Vertical += gridNew.Substring(9, 1) + gridNew.Substring(19, 1) + gridNew.Substring(29, 1) + gridNew.Substring(39, 1) + gridNew.Substring(49, 1) + gridNew.Substring(59, 1) + gridNew.Substring(69, 1) + gridNew.Substring(79, 1) + gridNew.Substring(89, 1) + gridNew.Substring(99, 1) + "\n";
 				}
-				else if(colsnb == 6)
+				else if(colsnb == 6 && gridNew.Length == (colsnb * rowsnb))
 				{
 					gridNew_Vertical += gridNew.Substring(0, 1) + gridNew.Substring(6, 1) + gridNew.Substring(12, 1) + gridNew.Substring(18, 1) + gridNew.Substring(24, 1) + gridNew.Substring(30, 1) + "\n";
 					gridNew_Vertical += gridNew.Substring(1, 1) + gridNew.Substring(7, 1) + gridNew.Substring(13, 1) + gridNew.Substring(19, 1) + gridNew.Substring(25, 1) + gridNew.Substring(31, 1) + "\n";

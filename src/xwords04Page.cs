@@ -47,9 +47,10 @@ namespace xwords04
 			var wordsSorted = (horizont_words + "\n" + vertical_words).Replace(" ", "\n").Replace("\n\n", "\n").Replace("\n\n", "\n").Split('\n').OrderBy(str => str.Length).ThenBy(str => str).ToArray();
 
 			// Only words longer than one letter are counted. l is the number of grid rows per
-			// column and c the number of columns, by integer division. For example, 12 words on a
-			// phone with a grid of at most 36 cells gives l = 5 and c = 2. A grid over 100 cells
-			// leaves l at 0, and the modulo below then divides by zero.
+			// column and c the number of columns, by integer division; c is counted again once
+			// the length headers are placed. For example, 12 words on a phone with a grid of at
+			// most 36 cells gives l = 5 and c = 2. A grid over 100 cells leaves l at 0, and the
+			// modulo below then divides by zero.
 			i = 0; c = 0; l = 0; wlength = 0; mlabels = 0; foreach (var w in wordsSorted) { if (w.Length > 1){ i++; } } if (colsnb * rowsnb <= 36) {if (Device.Idiom == TargetIdiom.Phone) { l = 5; c = i / l; } else { l = 3; c = i / l; } } else if (colsnb * rowsnb <= 100) { if (Device.Idiom == TargetIdiom.Phone) { l = 4; c = i / l; } else { l = 3; c = i / l; } }
             i = 0;
             foreach (var w in wordsSorted){
@@ -131,7 +132,7 @@ namespace xwords04
 												var effacablesSplit = effacables.Split('\n');effacables = string.Empty;
 												foreach (var eS in effacablesSplit){
 													if (eS.IndexOf(',')>0){
-														if (eS.IndexOf(x.Id.ToString() + ",", StringComparison.Ordinal) > 0){
+														if (eS.IndexOf(x.Id.ToString() + ",", StringComparison.Ordinal) == 0){
               												if (effacables.IndexOf(x.Id.ToString() + ",", StringComparison.Ordinal) < 0){effacables += x.Id.ToString() + effacables2 + "\n";}
 												                }else{effacables +=eS+ "\n";}
 													}
@@ -165,8 +166,9 @@ namespace xwords04
 												}
 												// This doubles the score and subtracts the bonus.
 												// For example, a score of 400 with scoreBonus 50
-												// gives 750. The message below then reports 375 - 50
-												// = 325 as the speed-up bonus.
+												// gives 750. The message below then reports the 350
+												// added as the speed-up bonus.
+												int scoreBeforeBonus = scoreCounter;
 												scoreCounter = scoreCounter + scoreCounter - scoreBonus;
 											    keepTimerOn = false;
 												// Rating is offered on every 99th grid.
@@ -177,7 +179,7 @@ namespace xwords04
 												playScore.TextColor = Color.FromRgb(255,235,102);
 												if ((gameTypeSelected == "CasediXWords" && casediXWordsSoundEffects) || (gameTypeSelected == "CodediXWords" && codediXWordsSoundEffects) || (gameTypeSelected == "CasedPerfects" && casedPerfectsSoundEffects) || (gameTypeSelected == "CodedPerfects" && codedPerfectsSoundEffects)) { if (Manager.EffectsVolume > 0) { await Manager.PlaySound(applaudissements[random1.Next(applaudissements.Length)].ToString()); } }
 												await ShakeElement(relativeLayout0);
-												await ScDialogs("ToastMessage", xwords04.Resx.AppResources.Congratulations + " " + xwords04.Resx.AppResources.GridOK + " " + xwords04.Resx.AppResources.YourScore + " " + playScore.Text + " " + xwords04.Resx.AppResources.SpeedupBonus + " " + (scoreCounter / 2 - scoreBonus) + " " + xwords04.Resx.AppResources.Exclamation, 4000);
+												await ScDialogs("ToastMessage", xwords04.Resx.AppResources.Congratulations + " " + xwords04.Resx.AppResources.GridOK + " " + xwords04.Resx.AppResources.YourScore + " " + playScore.Text + " " + xwords04.Resx.AppResources.SpeedupBonus + " " + (scoreCounter - scoreBeforeBonus) + " " + xwords04.Resx.AppResources.Exclamation, 4000);
 												// Saved values drop the caption before the first
 												// space.
 												playScoreTxtSave = playScore.Text.Substring(1 + playScore.Text.IndexOf(' ')).Trim();
@@ -220,9 +222,11 @@ namespace xwords04
 						i++;
 					}
             }
+			// The columns the words and their length headers fill, the last one maybe in part.
+			c = (i + l - 1) / l;
 
-			// Small grids get l rows. Larger grids get c rows.
-			if (colsnb * rowsnb <= 36){ foreach (var l1 in casedGamesTapableWordsList_Grid.Children){ ((Label)l1).VerticalTextAlignment = TextAlignment.Center;} for (i = 0; i < l; i++) { casedGamesTapableWordsList_Grid.RowDefinitions.Add(new RowDefinition { Height = grid9_label_tap_FontSize*2 });}} else { for (i = 0; i < c; i++) { casedGamesTapableWordsList_Grid.RowDefinitions.Add(new RowDefinition { Height = grid9_label_tap_FontSize * 2 }); } }
+			// Both small and larger grids get l rows.
+			if (colsnb * rowsnb <= 36){ foreach (var l1 in casedGamesTapableWordsList_Grid.Children){ ((Label)l1).VerticalTextAlignment = TextAlignment.Center;} for (i = 0; i < l; i++) { casedGamesTapableWordsList_Grid.RowDefinitions.Add(new RowDefinition { Height = grid9_label_tap_FontSize*2 });}} else { for (i = 0; i < l; i++) { casedGamesTapableWordsList_Grid.RowDefinitions.Add(new RowDefinition { Height = grid9_label_tap_FontSize * 2 }); } }
 			// Tablets, and grids over 36 cells, size each column from text length times font size.
 			// Small phone grids use a third of the screen width instead.
 			double sumWidth = 0; foreach (Label w in casedGamesTapableWordsList_Grid.Children){ if (((Label)w).ClassId != "label_word_length" && ((Label)w).ClassId != "label_word_strike") { if (colsnb * rowsnb <= 36) { if (Device.Idiom == TargetIdiom.Tablet) { colWidth[Convert.ToInt16(((Label)w).ClassId) - 1] = w.Text.Length * w.FontSize; } else { colWidth[Convert.ToInt16(((Label)w).ClassId) - 1] = App.ScreenWidth * 0.33; } } else { colWidth[Convert.ToInt16(((Label)w).ClassId) - 1] = w.Text.Length * w.FontSize;} } }

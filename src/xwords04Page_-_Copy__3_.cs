@@ -621,8 +621,8 @@ namespace xwords04
 				}
 			}
 			// This runs after every platform branch has added dialogBox_StackLayout to
-			// relativeLayout0. Afterwards the stack layout is also assigned as the frame's
-			// content.
+			// relativeLayout0. As the frame's content it leaves relativeLayout0 (a layout takes
+			// the view out of its former layout parent), so only the frame holds it.
 			dialogBox_Frame.Content = dialogBox_StackLayout;
 			// The movable label is added last so it draws above everything in relativeLayout0. Its
 			// position is fixed at 0,0, and the null width and height let it keep its own

@@ -54,6 +54,12 @@ public class PlayTests
 
         Assert.Equal("_____", string.Concat(Enumerable.Range(1, 5).Select(c => Shown(phone, c + ",1"))));
         Assert.True(phone.Loop.Invoke(() => !Word(phone, "APPLE", true).IsVisible && Word(phone, "APPLE", false).IsVisible));
+
+        // Dropped again into another run, the word takes those cells back out.
+        Play.Place(phone, "APPLE", Cells("1,3", "2,3", "3,3", "4,3", "5,3"));
+        Assert.Equal("APPLE", string.Concat(Enumerable.Range(1, 5).Select(c => Shown(phone, c + ",3"))));
+        phone.Execute("tap APPLE");
+        Assert.Equal("_____", string.Concat(Enumerable.Range(1, 5).Select(c => Shown(phone, c + ",3"))));
     }
 
     [Fact]

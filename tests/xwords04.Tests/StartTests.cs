@@ -1,4 +1,7 @@
+using System.Text;
 using Host;
+using Xamarin.Forms;
+using xwords04;
 using Xunit;
 
 public class StartTests
@@ -13,6 +16,9 @@ public class StartTests
         Assert.Contains(" 1   _   _   _   _   _   #", screen);
         Assert.Contains("APPLE", screen);
         Assert.Contains("HOUSE", screen);
+        // Every column of the word list, length headers counted, has its width.
+        var (columnsUsed, columnsDefined) = phone.Loop.Invoke(() => (phone.Field<Grid>("casedGamesTapableWordsList_Grid").Children.Max(Grid.GetColumn) + 1, phone.Field<Grid>("casedGamesTapableWordsList_Grid").ColumnDefinitions.Count));
+        Assert.Equal(columnsUsed, columnsDefined);
         phone.WaitForClock();
         Assert.Empty(phone.Errors);
     }
@@ -32,5 +38,18 @@ public class StartTests
             Assert.Equal("EN_10x10_2.mat", relaunched.Get<string>("entryNameNum"));
             Assert.Contains("BREAD", relaunched.Screen());
         }
+    }
+
+    [Fact]
+    public void ATruncatedStockGridIsRejectedAndTheNextGridLoads()
+    {
+        string Stored(string grid) => Convert.ToBase64String(Crypto.EncryptAes(grid, "PASSWORD_PLACEHOLDER", Encoding.UTF8.GetBytes("tester-id")));
+        string grid502 = File.ReadAllText(Path.Combine(Phones.ServerData, "EN_10x10", "502.txt"));
+
+        using var phone = Phones.Start(files: Phones.AtGrid501.Concat(new[] { ("gamer_ID.txt", "tester-id"), ("Stock/EN_10x10_501.mat", Stored(grid502.Substring(0, 50))), ("Stock/EN_10x10_502.mat", Stored(grid502)) }).ToArray());
+
+        phone.WaitForToast("Sorry A corrupted file has been passed");
+        Assert.Equal("EN_10x10_502.mat", phone.Get<string>("entryNameNum"));
+        Assert.Empty(phone.Errors);
     }
 }

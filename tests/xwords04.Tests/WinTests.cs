@@ -47,6 +47,27 @@ public class WinTests
     }
 
     [Fact]
+    public void TheTimerBonusShownIsWhatTheWinAddsToTheScore()
+    {
+        using var phone = Phones.Start();
+        Play.Solve(phone, wordsLeft: 1);
+        phone.WaitForClock();
+        // The clock stops here, so the score moves only by the last word and the win.
+        int before = phone.Loop.Invoke(() =>
+        {
+            typeof(xwords04.xwords04Page).GetField("keepTimerOn", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(phone.Page, false);
+            return phone.Field<int>("scoreCounter");
+        });
+        var last = Play.Words(phone).Last();
+
+        Play.Place(phone, last.Word, last.Cells);
+
+        phone.WaitForToast("Well done The grid is complete and all words are valid !");
+        int placed = before + last.Word.Length * phone.Get<int>("score40");
+        Assert.Contains(" Timer bonus " + (phone.Get<int>("scoreCounter") - placed) + " !", phone.Toasts.Last(t => t.StartsWith("Well done")));
+    }
+
+    [Fact]
     public void CancelOnTheNicknameStoresTheScoreUnderMe()
     {
         using var phone = Phones.Start();
