@@ -13,7 +13,8 @@ using Xunit;
 /// <summary>The jobs that reach the game's server (its stand-in) and the store (unpaid).</summary>
 public class ServerTests
 {
-    static string ServerGrid(string set, int grid) => File.ReadAllText(Path.Combine(Phones.ServerData, set, grid + ".txt"));
+    /// <summary>A grid of the server's stand-in as it stores it, plain.</summary>
+    public static string ServerGrid(string set, int grid) => File.ReadAllText(Path.Combine(Phones.ServerData, set, grid + ".txt"));
 
     [Fact]
     public void TheGamesScreenShowsTheServersCountsAndWritesThePurchasableInventory()

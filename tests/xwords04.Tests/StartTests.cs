@@ -17,8 +17,8 @@ public class StartTests
         Assert.Contains("APPLE", screen);
         Assert.Contains("HOUSE", screen);
         // Every column of the word list, length headers counted, has its width.
-        var (columnsUsed, columnsDefined) = phone.Loop.Invoke(() => (phone.Field<Grid>("casedGamesTapableWordsList_Grid").Children.Max(Grid.GetColumn) + 1, phone.Field<Grid>("casedGamesTapableWordsList_Grid").ColumnDefinitions.Count));
-        Assert.Equal(columnsUsed, columnsDefined);
+        var wordList = phone.Get<Grid>("casedGamesTapableWordsList_Grid");
+        Assert.Equal(phone.Loop.Invoke(() => wordList.Children.Max(Grid.GetColumn) + 1), phone.Loop.Invoke(() => wordList.ColumnDefinitions.Count));
         phone.WaitForClock();
         Assert.Empty(phone.Errors);
     }
@@ -44,7 +44,7 @@ public class StartTests
     public void ATruncatedStockGridIsRejectedAndTheNextGridLoads()
     {
         string Stored(string grid) => Convert.ToBase64String(Crypto.EncryptAes(grid, "PASSWORD_PLACEHOLDER", Encoding.UTF8.GetBytes("tester-id")));
-        string grid502 = File.ReadAllText(Path.Combine(Phones.ServerData, "EN_10x10", "502.txt"));
+        string grid502 = ServerTests.ServerGrid("EN_10x10", 502);
 
         using var phone = Phones.Start(files: Phones.AtGrid501.Concat(new[] { ("gamer_ID.txt", "tester-id"), ("Stock/EN_10x10_501.mat", Stored(grid502.Substring(0, 50))), ("Stock/EN_10x10_502.mat", Stored(grid502)) }).ToArray());
 
