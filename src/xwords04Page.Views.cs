@@ -3,7 +3,7 @@ using Xamarin.Forms;
 namespace xwords04
 {
 	/// <summary>
-	/// The views that the constructor (xwords04Page.10.xaml.cs) creates, in its order, with the
+	/// The views that the constructor (xwords04Page.Constructor.cs) creates, in its order, with the
 	/// types it gives them; the other parts of the page lay them out and fill them.
 	/// </summary>
 	public partial class xwords04Page : ContentPage
