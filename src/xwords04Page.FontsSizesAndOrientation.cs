@@ -46,7 +46,7 @@ namespace xwords04
                             // The explicit double casts make this a real-number ratio, so 2.15 is
                             // compared with values like 2340 / 1080 = 2.1667 rather than a whole
                             // number.
-                            if (((double)App.ScreenHeight / (double)App.ScreenWidth) >= (double)2.15)
+                            if (((double)App.ScreenHeight / App.ScreenWidth) >= 2.15)
                             {
                                 // On tall narrow screens a larger margin is reserved. For example,
                                 // 2340 by 1080 gives (2340 - 1080 - 260) / 8 = 125.
@@ -109,7 +109,7 @@ namespace xwords04
                         }
                         else
                         {
-                            if (((double)App.ScreenHeight / (double)App.ScreenWidth) >= (double)2.15)
+                            if (((double)App.ScreenHeight / App.ScreenWidth) >= 2.15)
                             {
                                 grid9_label_tap_FontSize = (App.ScreenHeight - App.ScreenWidth - 260) / 8;
                             }
@@ -168,7 +168,7 @@ namespace xwords04
                         }
                         else
                         {
-                            if (((double)App.ScreenHeight / (double)App.ScreenWidth) >= (double)2.15)
+                            if (((double)App.ScreenHeight / App.ScreenWidth) >= 2.15)
                             {
                                 grid9_label_tap_FontSize = (App.ScreenHeight - App.ScreenWidth - 260) / 10;
                             }
@@ -223,7 +223,7 @@ namespace xwords04
                         }
                         else
                         {
-                            if (((double)App.ScreenHeight / (double)App.ScreenWidth) >= (double)2.15)
+                            if (((double)App.ScreenHeight / App.ScreenWidth) >= 2.15)
                             {
                                 grid9_label_tap_FontSize = (App.ScreenHeight - App.ScreenWidth - 260) / 8;
                             }
@@ -279,7 +279,7 @@ namespace xwords04
                             }
                             else
                             {
-                                if (((double)App.ScreenHeight / (double)App.ScreenWidth) >= (double)2.15)
+                                if (((double)App.ScreenHeight / App.ScreenWidth) >= 2.15)
                                 {
                                     grid9_label_tap_FontSize = (App.ScreenHeight - App.ScreenWidth - 260) / 8;
                                 }
@@ -333,7 +333,7 @@ namespace xwords04
                             }
                             else
                             {
-                                if (((double)App.ScreenHeight / (double)App.ScreenWidth) >= (double)2.15)
+                                if (((double)App.ScreenHeight / App.ScreenWidth) >= 2.15)
                                 {
                                     grid9_label_tap_FontSize = (App.ScreenHeight - App.ScreenWidth - 260) / 8;
                                 }
@@ -384,7 +384,7 @@ namespace xwords04
                             }
                             else
                             {
-                                if (((double)App.ScreenHeight / (double)App.ScreenWidth) >= (double)2.15)
+                                if (((double)App.ScreenHeight / App.ScreenWidth) >= 2.15)
                                 {
                                     grid9_label_tap_FontSize = (App.ScreenHeight - App.ScreenWidth - 260) / 10;
                                 }
@@ -436,7 +436,7 @@ namespace xwords04
                             }
                             else
                             {
-                                if (((double)App.ScreenHeight / (double)App.ScreenWidth) >= (double)2.15)
+                                if (((double)App.ScreenHeight / App.ScreenWidth) >= 2.15)
                                 {
                                     grid9_label_tap_FontSize = (App.ScreenHeight - App.ScreenWidth - 260) / 8;
                                 }
@@ -592,7 +592,7 @@ namespace xwords04
                   // Each column gets an equal share of grid1's width minus twice the column
                   // spacing. For example, a width of 360 with 6 columns and spacing 5 gives 60 -
                   // 10 = 50.
-                  column.Width = (grid1.Width / grid9.ColumnDefinitions.Count) - ((double)grid9.ColumnSpacing * (float)2);
+                  column.Width = (grid1.Width / grid9.ColumnDefinitions.Count) - (grid9.ColumnSpacing * 2);
                 }
            }
 

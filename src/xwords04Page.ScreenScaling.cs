@@ -33,7 +33,7 @@ namespace xwords04
 				// takes this branch, while integer division would give 2 and fall through. A 667
 				// by 375 screen gives about 1.78 and goes to the idiom check. A zero width gives
 				// infinity, which also takes this branch.
-				if ((double)App.ScreenHeight / (double)App.ScreenWidth >= 2.15) //iPhoneX
+				if ((double)App.ScreenHeight / App.ScreenWidth >= 2.15) //iPhoneX
 				{
 					// A null height lets the grid keep its own requested height. It must be added
 					// before the scroll view, whose Y is read from this grid's bottom edge.
@@ -116,7 +116,7 @@ namespace xwords04
 			{
 				// This uses the same 2.15 height-to-width threshold as the iOS block. The Android
 				// layouts below repeat the iOS numbers exactly.
-				if ((double)App.ScreenHeight / (double)App.ScreenWidth >= 2.15)
+				if ((double)App.ScreenHeight / App.ScreenWidth >= 2.15)
 				{
 					relativeLayout1.Children.Add(timeAndScoreButtons_Grid, Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return parent.Width; }), null);
 					Func<RelativeLayout, double> getGridHeight1 = (parent) => { return grid1.Measure(relativeLayout1.Width, relativeLayout1.Height).Request.Height; };
@@ -182,7 +182,7 @@ namespace xwords04
 			// and the four scroll views in relativeLayouts 3 to 6.
 			if (activePlatform == "iOS")
 			{
-				if ((double)App.ScreenHeight / (double)App.ScreenWidth >= 2.15) //iPhoneX
+				if ((double)App.ScreenHeight / App.ScreenWidth >= 2.15) //iPhoneX
 				{
 					// image7 fills relativeLayout2 completely.
 					relativeLayout2.Children.Add(image7, Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return parent.Width; }), Constraint.RelativeToParent(parent => { return parent.Height; }));
@@ -229,7 +229,7 @@ namespace xwords04
 			{
 				// This mirrors the iOS panel pass value for value, including the Tablet-only
 				// else-if.
-				if ((double)App.ScreenHeight / (double)App.ScreenWidth >= 2.15)
+				if ((double)App.ScreenHeight / App.ScreenWidth >= 2.15)
 				{
 					relativeLayout2.Children.Add(image7, Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return parent.Width; }), Constraint.RelativeToParent(parent => { return parent.Height; }));
 
@@ -268,7 +268,7 @@ namespace xwords04
 			// movable label.
 			if (activePlatform == "iOS")
 			{
-				if ((double)App.ScreenHeight / (double)App.ScreenWidth >= 2.15) //iPhoneX
+				if ((double)App.ScreenHeight / App.ScreenWidth >= 2.15) //iPhoneX
 				{
 					// image3 is added first so every later child of relativeLayout0 draws over it.
 					relativeLayout0.Children.Add(image3, Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return parent.Width; }), Constraint.RelativeToParent(parent => { return parent.Height; }));
@@ -458,7 +458,7 @@ namespace xwords04
 			{
 				// Tall Android screens reuse the iOS tall-screen numbers, with the menu at 65 and
 				// the advert 50 above the bottom.
-				if ((double)App.ScreenHeight / (double)App.ScreenWidth >= 2.15)
+				if ((double)App.ScreenHeight / App.ScreenWidth >= 2.15)
 				{
 					relativeLayout0.Children.Add(image3, Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return parent.Width; }), Constraint.RelativeToParent(parent => { return parent.Height; }));
 					relativeLayout0.Children.Add(topMenu_Grid, Constraint.RelativeToParent(parent => { return 0; }), Constraint.RelativeToParent(parent => { return 65; }), Constraint.RelativeToParent(parent => { return parent.Width; }), null);

@@ -551,116 +551,116 @@ namespace xwords04
             {
                 casedxwordsrules_Grid0.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 codedxwordsrules_Grid2.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 casedperfectsrules_Grid4.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 codedperfectsrules_Grid6.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 howtogetmoregamestoplay_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 confidentialityrules_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 copyrightrules_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 casedxwordsprefs_Title_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 codedxwordsprefs_Title_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 casedperfectsprefs_Title_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
                 codedperfectsprefs_Title_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.70) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.30) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.70 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.30 }
                                                 };
             }
             else
             {
                 casedxwordsrules_Grid0.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 codedxwordsrules_Grid2.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 casedperfectsrules_Grid4.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 codedperfectsrules_Grid6.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 howtogetmoregamestoplay_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 confidentialityrules_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 copyrightrules_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 casedxwordsprefs_Title_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 codedxwordsprefs_Title_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 casedperfectsprefs_Title_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
                 codedperfectsprefs_Title_Grid.ColumnDefinitions =
                 new ColumnDefinitionCollection {
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.89) },
-                                                new ColumnDefinition {Width = (GridLength)(App.ScreenWidth * 0.10) }
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.89 },
+                                                new ColumnDefinition {Width = App.ScreenWidth * 0.10 }
                                                 };
             }
 
