@@ -304,7 +304,6 @@ namespace  xwords04 {
                 var responseContent = response.Content.ReadAsByteArrayAsync().Result;
 
                 Stream stream1 = null;
-                Stream stream2;
                 ZipArchive zip = null;
                 string entryNameNum = string.Empty;
                 IFile fileBuffer;
@@ -333,8 +332,7 @@ namespace  xwords04 {
                                 entryNameNum = entryName[0] + "_" + entryName[1] + "_" + (entryNumSequenced + i).ToString() + ".mat";
 
 
-                                stream2 = await ((await folder.CreateFileAsync(entryNameNum, PCLStorage.CreationCollisionOption.ReplaceExisting)).OpenAsync(PCLStorage.FileAccess.ReadAndWrite));
-                                using (Stream outPutStream = stream2)
+                                using (Stream outPutStream = await (await folder.CreateFileAsync(entryNameNum, PCLStorage.CreationCollisionOption.ReplaceExisting)).OpenAsync(PCLStorage.FileAccess.ReadAndWrite))
                                 using (Stream entryStream = entry.Open())
                                 {
                                     await entryStream.CopyToAsync(outPutStream);

@@ -53,10 +53,7 @@ namespace xwords04
 
         static string Gamer_Analytics()
         {
-            string analytics_collected;
-            analytics_collected = "ToDo!"; 
-
-            return analytics_collected;
+            return "ToDo!";
         }
 
         async Task Gamer_Scores_Update(string playScoreTxt, string timePlayedTxt)
