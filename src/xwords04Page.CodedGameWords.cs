@@ -131,10 +131,10 @@ namespace xwords04
                 // j counts the labels added, three per key.
                 j += 3;
 
-                TapGestureRecognizer seriesOfClicks0 = new TapGestureRecognizer();
+                TapGestureRecognizer tapGestureRecognizerLetter = new TapGestureRecognizer();
                 // Tapping a letter places it into the target cells, scores each cell and swaps the
                 // key for its strike copy.
-                seriesOfClicks0.Tapped += async (sender, e) =>
+                tapGestureRecognizerLetter.Tapped += async (sender, e) =>
                 {
                     if ((gameTypeSelected == "CasediXWords" && casediXWordsSoundEffects) || (gameTypeSelected == "CodediXWords" && codediXWordsSoundEffects) || (gameTypeSelected == "CasedPerfects" && casedPerfectsSoundEffects) || (gameTypeSelected == "CodedPerfects" && codedPerfectsSoundEffects)) { if (Audio.Manager.EffectsVolume > 0f) await Audio.Manager.PlaySound("Drop.mp3"); }
                     // A yellow timer marks a finished grid, and the Pause caption means play is
@@ -149,7 +149,7 @@ namespace xwords04
                         }
                         else
                         {
-                            bool z = false; var labelKle = string.Empty; var tmpTxt44 = string.Empty;
+                            bool z = false; var filledCodeLetter = string.Empty; var filledCodeNumber = string.Empty;
                             // z records whether any cell carries the strong selection colour. That
                             // cell takes priority over the highlighted word.
                             foreach (Label item in grid1.Children) { if (item.BackgroundColor == Color.FromRgba(255, 205, 0, 255)) { z = true; break; } }
@@ -161,7 +161,7 @@ namespace xwords04
                                     item.FontSize = grid1_label_tap_FontSize; item.HorizontalTextAlignment = TextAlignment.Center; item.VerticalTextAlignment = TextAlignment.Center;
                                     if (activePlatform == "iOS")      { item.FontFamily = "Arial"; }
                                     else if (activePlatform == "Android")  { item.FontFamily = "Droid Sans"; }
-                                    tmpTxt44 = item.Text; labelKle = letters.Substring(int.Parse(item.Text), 1);
+                                    filledCodeNumber = item.Text; filledCodeLetter = letters.Substring(int.Parse(item.Text), 1);
                                     if (letters.Substring(int.Parse(item.Text), 1) == label_letter.Text) { scoreCounter += score40; } else { scoreCounter += score10; }
                                     item.Text = label_letter.Text; item.TextColor = Color.Black; item.BackgroundColor = Color.FromRgb(255, 235, 102); z = false; break; }
                                 // When no cell has the selection colour, the first unfilled cell
@@ -171,7 +171,7 @@ namespace xwords04
                                     item.FontSize = grid1_label_tap_FontSize; item.HorizontalTextAlignment = TextAlignment.Center; item.VerticalTextAlignment = TextAlignment.Center;
                                     if (activePlatform == "iOS")      { item.FontFamily = "Arial"; }
                                     else if (activePlatform == "Android")  { item.FontFamily = "Droid Sans"; }
-                                    tmpTxt44 = item.Text; labelKle = letters.Substring(int.Parse(item.Text), 1);
+                                    filledCodeNumber = item.Text; filledCodeLetter = letters.Substring(int.Parse(item.Text), 1);
                                     if (letters.Substring(int.Parse(item.Text), 1) == label_letter.Text) { scoreCounter += score40; } else { scoreCounter += score10; }
                                     item.Text = label_letter.Text; item.TextColor = Color.Black; break; } }
 
@@ -179,7 +179,7 @@ namespace xwords04
                             // letter and is scored one by one. int.Parse needs every Start-aligned
                             // cell to still hold a number.
                             foreach (Label item in grid1.Children)
-                            { if (item.HorizontalTextAlignment == TextAlignment.Start && letters.Substring(int.Parse(item.Text), 1) == labelKle)
+                            { if (item.HorizontalTextAlignment == TextAlignment.Start && letters.Substring(int.Parse(item.Text), 1) == filledCodeLetter)
                                 { item.FontSize = grid1_label_tap_FontSize; item.HorizontalTextAlignment = TextAlignment.Center; item.VerticalTextAlignment = TextAlignment.Center;
                                     if (activePlatform == "iOS")      { item.FontFamily = "Arial"; }
                                     else if (activePlatform == "Android")  { item.FontFamily = "Droid Sans"; }
@@ -190,7 +190,7 @@ namespace xwords04
                             // number that was just filled, so the key shows which code it was used
                             // for.
                             foreach (Label item in grid9.Children) { if (item.StyleId == label_letter.StyleId && item.ClassId.Substring(0, item.ClassId.IndexOf(',')) == "label_letter_strike") { item.TextColor = Color.FromRgb(202, 202, 202); item.IsVisible = true; break; }
-                                else if (item.StyleId == label_letter.StyleId && item.ClassId.Substring(0, item.ClassId.IndexOf(',')) == "label_number") { item.Text = tmpTxt44; } }
+                                else if (item.StyleId == label_letter.StyleId && item.ClassId.Substring(0, item.ClassId.IndexOf(',')) == "label_number") { item.Text = filledCodeNumber; } }
 
                             label_letter.IsVisible = false;
 
@@ -247,12 +247,12 @@ namespace xwords04
                         }
                     }
                 };
-                label_letter.GestureRecognizers.Add(seriesOfClicks0);
+                label_letter.GestureRecognizers.Add(tapGestureRecognizerLetter);
 
-                TapGestureRecognizer seriesOfClicks4 = new TapGestureRecognizer();
+                TapGestureRecognizer tapGestureRecognizerLetterStrike = new TapGestureRecognizer();
                 // Tapping a struck key takes its letter back out of every cell that holds it. This
                 // handler is not async, so the sound is started without being awaited.
-                seriesOfClicks4.Tapped += (sender2, e2) =>
+                tapGestureRecognizerLetterStrike.Tapped += (sender2, e2) =>
                 {
                     if ((gameTypeSelected == "CasediXWords" && casediXWordsSoundEffects) || (gameTypeSelected == "CodediXWords" && codediXWordsSoundEffects) || (gameTypeSelected == "CasedPerfects" && casedPerfectsSoundEffects) || (gameTypeSelected == "CodedPerfects" && codedPerfectsSoundEffects)) { if (Audio.Manager.EffectsVolume > 0f) Audio.Manager.PlaySound("Drop.mp3"); }
                     if (timePlayed.TextColor != Color.FromRgb(255, 235, 102) && button3.Text == xwords04.Resx.AppResources.Pause)
@@ -281,7 +281,7 @@ namespace xwords04
                         label_letter_strike.TextColor = Color.FromRgb(202, 202, 202);
                     }
                 };
-                label_letter_strike.GestureRecognizers.Add(seriesOfClicks4);
+                label_letter_strike.GestureRecognizers.Add(tapGestureRecognizerLetterStrike);
             }
 
             // One column is added per key in a row. Rows come from the row indexes the children
