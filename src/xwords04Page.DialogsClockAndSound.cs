@@ -386,7 +386,7 @@ namespace xwords04
         /// is hidden, or the time label shows the disabled text. The disabled check compares exact
         /// strings, so the label must be built the same way where time is turned off.
         /// </summary>
-        async Task TmeRequest(int milisec)
+        async Task TimeRequest(int milisec)
         {
             while (keepTimerOn && relativeLayout1.IsVisible && timePlayed.Text != Resx.AppResources.Time + "  :  " + Resx.AppResources.TimeDisabled)
             {
@@ -409,7 +409,7 @@ namespace xwords04
 
 
         /// <summary>
-        /// Runs under the same stop conditions as TmeRequest, so both loops end together.
+        /// Runs under the same stop conditions as TimeRequest, so both loops end together.
         /// </summary>
         async Task ScoreRequest(int milisec)
         {

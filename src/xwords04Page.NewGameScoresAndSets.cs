@@ -122,7 +122,7 @@ namespace xwords04
                     await Task.Delay(timeStart - timeStop);
 
                 keepTimerOn = true;
-                TmeRequest(1000);
+                TimeRequest(1000);
                 ScoreRequest(1000);
             }
             else

@@ -1355,7 +1355,7 @@ namespace xwords04
                             // keepTimerOn becomes true only once the wait is over, so that the
                             // loops of before the pause end first; then they are restarted.
                             keepTimerOn = true;
-                            TmeRequest(1000);
+                            TimeRequest(1000);
                             ScoreRequest(1000);
                             button3.Text = AppResources.Pause;
                         }
@@ -1493,7 +1493,7 @@ namespace xwords04
 
                     gameIsPaused = false;
                     keepTimerOn = true;
-                    TmeRequest(1000);
+                    TimeRequest(1000);
                     ScoreRequest(1000);
                 }
                 else
