@@ -177,7 +177,7 @@ namespace xwords04
 												// checked above.
 												timePlayed.TextColor = Color.FromRgb(255,235,102);
 												playScore.TextColor = Color.FromRgb(255,235,102);
-												if ((gameTypeSelected == "CasediXWords" && casediXWordsSoundEffects) || (gameTypeSelected == "CodediXWords" && codediXWordsSoundEffects) || (gameTypeSelected == "CasedPerfects" && casedPerfectsSoundEffects) || (gameTypeSelected == "CodedPerfects" && codedPerfectsSoundEffects)) { if (Manager.EffectsVolume > 0) { await Manager.PlaySound(applaudissements[random1.Next(applaudissements.Length)].ToString()); } }
+												if ((gameTypeSelected == "CasediXWords" && casediXWordsSoundEffects) || (gameTypeSelected == "CodediXWords" && codediXWordsSoundEffects) || (gameTypeSelected == "CasedPerfects" && casedPerfectsSoundEffects) || (gameTypeSelected == "CodedPerfects" && codedPerfectsSoundEffects)) { if (Manager.EffectsVolume > 0) { await Manager.PlaySound(applaudissements[random1.Next(applaudissements.Length)]); } }
 												await ShakeElement(relativeLayout0);
 												await ScDialogs("ToastMessage", xwords04.Resx.AppResources.Congratulations + " " + xwords04.Resx.AppResources.GridOK + " " + xwords04.Resx.AppResources.YourScore + " " + playScore.Text + " " + xwords04.Resx.AppResources.SpeedupBonus + " " + (scoreCounter - scoreBeforeBonus) + " " + xwords04.Resx.AppResources.Exclamation, 4000);
 												// Saved values drop the caption before the first

@@ -352,7 +352,7 @@ namespace xwords04
                     {
                         repetition += characters[i].ToString();
                     }
-                    else { weights.Add(repetition.ToString()); repetition = characters[i].ToString(); }
+                    else { weights.Add(repetition); repetition = characters[i].ToString(); }
                 }
  
                 weights.Add(repetition);
