@@ -19,20 +19,20 @@ namespace xwords04
 		{
 			// Each line of the scores file must hold at least four comma-separated fields, since
 			// fields 1 to 3 are shown; field 0 is not shown, the row number is used instead. A
-			// trailing newline leaves an empty last line, which fails on tempI[1].
-			string[] tempStringS1 = (await fileService.LoadTextAsync(gameTypeSelected.ToLower() + "_scores.txt")).Split('\n');
+			// trailing newline leaves an empty last line, which fails on scoreFields[1].
+			string[] scoresRows = (await fileService.LoadTextAsync(gameTypeSelected.ToLower() + "_scores.txt")).Split('\n');
 			// The streak file is read by position: 0 current win streak, 1 best win streak, 2
 			// current losing streak, 3 worst losing streak, 4 wins, 5 losses, 6 last score. All
 			// seven lines must be present and 4 to 6 must parse as int.
-			string[] tempStringS2 = (await fileService.LoadTextAsync(gameTypeSelected.ToLower() + "_winnandlosingstack.txt")).Split('\n');
+			string[] winAndLosingStack = (await fileService.LoadTextAsync(gameTypeSelected.ToLower() + "_winnandlosingstack.txt")).Split('\n');
 			// The four game types are always loaded, whatever type is chosen, because the "all
 			// games" totals further down add up fields 4 and 5 from each of them.
-			string[] tempStringS2_CasediXWords = (await fileService.LoadTextAsync(("CasediXWords".ToLower() + "_winnandlosingstack.txt"))).Split('\n');
-			string[] tempStringS2_CodediXWords = (await fileService.LoadTextAsync(("CodediXWords".ToLower() + "_winnandlosingstack.txt"))).Split('\n');
-			string[] tempStringS2_CasedPerfects = (await fileService.LoadTextAsync(("CasedPerfects".ToLower() + "_winnandlosingstack.txt"))).Split('\n');
-			string[] tempStringS2_CodedPerfects = (await fileService.LoadTextAsync(("CodedPerfects".ToLower() + "_winnandlosingstack.txt"))).Split('\n');
+			string[] winAndLosingStack_CasediXWords = (await fileService.LoadTextAsync(("CasediXWords".ToLower() + "_winnandlosingstack.txt"))).Split('\n');
+			string[] winAndLosingStack_CodediXWords = (await fileService.LoadTextAsync(("CodediXWords".ToLower() + "_winnandlosingstack.txt"))).Split('\n');
+			string[] winAndLosingStack_CasedPerfects = (await fileService.LoadTextAsync(("CasedPerfects".ToLower() + "_winnandlosingstack.txt"))).Split('\n');
+			string[] winAndLosingStack_CodedPerfects = (await fileService.LoadTextAsync(("CodedPerfects".ToLower() + "_winnandlosingstack.txt"))).Split('\n');
 
-			string[] tempI = String.Empty.Split(',');
+			string[] scoreFields = String.Empty.Split(',');
 			// Reverse() is enumerated into a copy first, so removing children while looping does
 			// not change the sequence being walked. Every child is cast to Label, so only labels
 			// may be placed in grid15.
@@ -42,9 +42,9 @@ namespace xwords04
 			// the summary rows are placed at i + 1 to i + 9 relative to it. Those offsets leave
 			// the row at index i empty as a gap.
 			i = 0;
-			for (i = 0; i < tempStringS1.Length; i++)
+			for (i = 0; i < scoresRows.Length; i++)
 			{
-				tempI = tempStringS1[i].Split(',');
+				scoreFields = scoresRows[i].Split(',');
 				Label lbl0 = new Label { Text = (i + 1).ToString(), FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, BackgroundColor = Color.FromRgba(255, 245, 235, 255) };
 				if (activePlatform == "iOS")
 					lbl0.FontFamily = "Lobster-Regular";
@@ -68,7 +68,7 @@ namespace xwords04
 				}
 				grid15.Children.Add(lbl0, 0, i);
 
-				Label lbl1 = new Label { Text = tempI[1], FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, BackgroundColor = Color.FromRgba(255, 245, 235, 255) };
+				Label lbl1 = new Label { Text = scoreFields[1], FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, BackgroundColor = Color.FromRgba(255, 245, 235, 255) };
 				if (activePlatform == "iOS")
 					lbl1.FontFamily = "Lobster-Regular";
 				else if (activePlatform == "Android")
@@ -89,7 +89,7 @@ namespace xwords04
 				}
 				grid15.Children.Add(lbl1, 1, i);
 
-				Label lbl2 = new Label { Text = tempI[2], FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, BackgroundColor = Color.FromRgba(255, 245, 235, 255) };
+				Label lbl2 = new Label { Text = scoreFields[2], FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, BackgroundColor = Color.FromRgba(255, 245, 235, 255) };
 				if (activePlatform == "iOS")
 					lbl2.FontFamily = "Lobster-Regular";
 				else if (activePlatform == "Android")
@@ -110,7 +110,7 @@ namespace xwords04
 				}
 				grid15.Children.Add(lbl2, 2, i);
 
-				Label lbl3 = new Label { Text = tempI[3], FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, BackgroundColor = Color.FromRgba(255, 245, 235, 255) };
+				Label lbl3 = new Label { Text = scoreFields[3], FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, BackgroundColor = Color.FromRgba(255, 245, 235, 255) };
 				if (activePlatform == "iOS")
 					lbl3.FontFamily = "Lobster-Regular";
 				else if (activePlatform == "Android")
@@ -142,8 +142,8 @@ namespace xwords04
 			else
 				lbl8.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
 			// A last score of zero or less is shown as "None" rather than as a number.
-			if (int.Parse(tempStringS2[6]) > 0)
-				lbl8.Text = AppResources.LastScore + " = " + tempStringS2[6];
+			if (int.Parse(winAndLosingStack[6]) > 0)
+				lbl8.Text = AppResources.LastScore + " = " + winAndLosingStack[6];
 			else
 				lbl8.Text = AppResources.LastScore + " = " + AppResources.None;
 			grid15.Children.Add(lbl8, 0, i + 1);
@@ -163,9 +163,9 @@ namespace xwords04
 			// IndexOf('-') - 1 also drops the character just before the dash. For example "Cased -
 			// Top" becomes "Cased". A dash at index 0 would give a length of -1 and throw.
 			if (scores2_Label.Text.IndexOf('-') > -1)
-				lbl8a.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.Games + " " + AppResources.Played + " = " + (int.Parse(tempStringS2[4]) + int.Parse(tempStringS2[5]));
+				lbl8a.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.Games + " " + AppResources.Played + " = " + (int.Parse(winAndLosingStack[4]) + int.Parse(winAndLosingStack[5]));
 			else
-				lbl8a.Text = scores2_Label.Text + " " + AppResources.Games + " " + AppResources.Played + " = " + (int.Parse(tempStringS2[4]) + int.Parse(tempStringS2[5]));
+				lbl8a.Text = scores2_Label.Text + " " + AppResources.Games + " " + AppResources.Played + " = " + (int.Parse(winAndLosingStack[4]) + int.Parse(winAndLosingStack[5]));
 			grid15.Children.Add(lbl8a, 0, i + 2);
 			Grid.SetColumnSpan(lbl8a, 4);
 
@@ -181,7 +181,7 @@ namespace xwords04
 			// Win rate as wins / (wins + losses) * 100. With no games played this is 0/0, which
 			// gives NaN in floating point rather than throwing, and NaN then produces no
 			// percentage text.
-			percentage = (((Double)int.Parse(tempStringS2[4]) / (int.Parse(tempStringS2[4]) + int.Parse(tempStringS2[5]))) * 100).ToString();
+			percentage = (((Double)int.Parse(winAndLosingStack[4]) / (int.Parse(winAndLosingStack[4]) + int.Parse(winAndLosingStack[5]))) * 100).ToString();
 			// The percentage is cut to five characters instead of being rounded. For example 3
 			// wins of 7 gives "42.857142..." and shows as "(42.85%)". A value like 100 is short
 			// enough to be shown as it is.
@@ -194,13 +194,13 @@ namespace xwords04
 			// Only these four type names get a "won" line; for any other value of
 			// gameTypeSelected, lbl8b is added with empty text.
 			if (gameTypeSelected == "CasediXWords")
-				lbl8b.Text = AppResources.CasediXWordsWon + " = " + tempStringS2[4] + " " + AppResources.Of + " " + (int.Parse(tempStringS2[4]) + int.Parse(tempStringS2[5])) + percentage;
+				lbl8b.Text = AppResources.CasediXWordsWon + " = " + winAndLosingStack[4] + " " + AppResources.Of + " " + (int.Parse(winAndLosingStack[4]) + int.Parse(winAndLosingStack[5])) + percentage;
 			else if (gameTypeSelected == "CodediXWords")
-				lbl8b.Text = AppResources.CodediXWordsWon + " = " + tempStringS2[4] + " " + AppResources.Of + " " + (int.Parse(tempStringS2[4]) + int.Parse(tempStringS2[5])) + percentage;
+				lbl8b.Text = AppResources.CodediXWordsWon + " = " + winAndLosingStack[4] + " " + AppResources.Of + " " + (int.Parse(winAndLosingStack[4]) + int.Parse(winAndLosingStack[5])) + percentage;
 			else if (gameTypeSelected == "CasedPerfects")
-				lbl8b.Text = AppResources.CasedPerfectsWon + " = " + tempStringS2[4] + " " + AppResources.Of + " " + (int.Parse(tempStringS2[4]) + int.Parse(tempStringS2[5])) + percentage;
+				lbl8b.Text = AppResources.CasedPerfectsWon + " = " + winAndLosingStack[4] + " " + AppResources.Of + " " + (int.Parse(winAndLosingStack[4]) + int.Parse(winAndLosingStack[5])) + percentage;
 			else if (gameTypeSelected == "CodedPerfects")
-				lbl8b.Text = AppResources.CodedPerfectsWon + " = " + tempStringS2[4] + " " + AppResources.Of + " " + (int.Parse(tempStringS2[4]) + int.Parse(tempStringS2[5])) + percentage;
+				lbl8b.Text = AppResources.CodedPerfectsWon + " = " + winAndLosingStack[4] + " " + AppResources.Of + " " + (int.Parse(winAndLosingStack[4]) + int.Parse(winAndLosingStack[5])) + percentage;
 			grid15.Children.Add(lbl8b, 0, i + 3);
 			Grid.SetColumnSpan(lbl8b, 4);
 
@@ -215,9 +215,9 @@ namespace xwords04
 				lbl9.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
 
 			if (scores2_Label.Text.IndexOf('-') > -1)
-				lbl9.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.CurrentWinStack + " = " + tempStringS2[0];
+				lbl9.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.CurrentWinStack + " = " + winAndLosingStack[0];
 			else
-				lbl9.Text = scores2_Label.Text + " " + AppResources.CurrentWinStack + " = " + tempStringS2[0];
+				lbl9.Text = scores2_Label.Text + " " + AppResources.CurrentWinStack + " = " + winAndLosingStack[0];
 			grid15.Children.Add(lbl9, 0, i + 4);
 			Grid.SetColumnSpan(lbl9, 4);
 
@@ -231,9 +231,9 @@ namespace xwords04
 			else
 				lbl10.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
 			if (scores2_Label.Text.IndexOf('-') > -1)
-				lbl10.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.BestWinStack + " = " + tempStringS2[1];
+				lbl10.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.BestWinStack + " = " + winAndLosingStack[1];
 			else
-				lbl10.Text = scores2_Label.Text + " " + AppResources.BestWinStack + " = " + tempStringS2[1];
+				lbl10.Text = scores2_Label.Text + " " + AppResources.BestWinStack + " = " + winAndLosingStack[1];
 			grid15.Children.Add(lbl10, 0, i + 5);
 			Grid.SetColumnSpan(lbl10, 4);
 
@@ -247,9 +247,9 @@ namespace xwords04
 			else
 				lbl11.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
 			if (scores2_Label.Text.IndexOf('-') > -1)
-				lbl11.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.CurrentLosingStack + " = " + tempStringS2[2];
+				lbl11.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.CurrentLosingStack + " = " + winAndLosingStack[2];
 			else
-				lbl11.Text = scores2_Label.Text + " " + AppResources.CurrentLosingStack + " = " + tempStringS2[2];
+				lbl11.Text = scores2_Label.Text + " " + AppResources.CurrentLosingStack + " = " + winAndLosingStack[2];
 			grid15.Children.Add(lbl11, 0, i + 6);
 			Grid.SetColumnSpan(lbl11, 4);
 
@@ -263,16 +263,16 @@ namespace xwords04
 			else
 				lbl12.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
 			if (scores2_Label.Text.IndexOf('-') > -1)
-				lbl12.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.WorstLosingStack + " = " + tempStringS2[3];
+				lbl12.Text = scores2_Label.Text.Substring(0, scores2_Label.Text.IndexOf('-') - 1) + " " + AppResources.WorstLosingStack + " = " + winAndLosingStack[3];
 			else
-				lbl12.Text = scores2_Label.Text + " " + AppResources.WorstLosingStack + " = " + tempStringS2[3];
+				lbl12.Text = scores2_Label.Text + " " + AppResources.WorstLosingStack + " = " + winAndLosingStack[3];
 			grid15.Children.Add(lbl12, 0, i + 7);
 			Grid.SetColumnSpan(lbl12, 4);
 
 			Label lbl13 = new Label();
 			// Total games played across all four types is the sum of wins plus losses from each
 			// streak file.
-			lbl13.Text = AppResources.AllGames + " " + AppResources.Played + " = " + (int.Parse(tempStringS2_CasediXWords[4]) + int.Parse(tempStringS2_CasediXWords[5]) + int.Parse(tempStringS2_CodediXWords[4]) + int.Parse(tempStringS2_CodediXWords[5]) + int.Parse(tempStringS2_CasedPerfects[4]) + int.Parse(tempStringS2_CasedPerfects[5]) + int.Parse(tempStringS2_CodedPerfects[4]) + int.Parse(tempStringS2_CodedPerfects[5]));
+			lbl13.Text = AppResources.AllGames + " " + AppResources.Played + " = " + (int.Parse(winAndLosingStack_CasediXWords[4]) + int.Parse(winAndLosingStack_CasediXWords[5]) + int.Parse(winAndLosingStack_CodediXWords[4]) + int.Parse(winAndLosingStack_CodediXWords[5]) + int.Parse(winAndLosingStack_CasedPerfects[4]) + int.Parse(winAndLosingStack_CasedPerfects[5]) + int.Parse(winAndLosingStack_CodedPerfects[4]) + int.Parse(winAndLosingStack_CodedPerfects[5]));
 			lbl13.FontAttributes = FontAttributes.Bold;
 			lbl13.HorizontalTextAlignment = TextAlignment.Center;
 			lbl13.VerticalTextAlignment = TextAlignment.Center;
@@ -301,8 +301,8 @@ namespace xwords04
 			else
 				lbl14.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
 			// The totals are kept in fields, so they stay set after this method returns.
-			allGames_Victories = int.Parse(tempStringS2_CasediXWords[4]) + int.Parse(tempStringS2_CodediXWords[4]) + int.Parse(tempStringS2_CasedPerfects[4]) + int.Parse(tempStringS2_CodedPerfects[4]);
-			allGames_Played = allGames_Victories + int.Parse(tempStringS2_CasediXWords[5]) + int.Parse(tempStringS2_CodediXWords[5]) + int.Parse(tempStringS2_CasedPerfects[5]) + int.Parse(tempStringS2_CodedPerfects[5]);
+			allGames_Victories = int.Parse(winAndLosingStack_CasediXWords[4]) + int.Parse(winAndLosingStack_CodediXWords[4]) + int.Parse(winAndLosingStack_CasedPerfects[4]) + int.Parse(winAndLosingStack_CodedPerfects[4]);
+			allGames_Played = allGames_Victories + int.Parse(winAndLosingStack_CasediXWords[5]) + int.Parse(winAndLosingStack_CodediXWords[5]) + int.Parse(winAndLosingStack_CasedPerfects[5]) + int.Parse(winAndLosingStack_CodedPerfects[5]);
 			// This is the same NaN and five-character rule as above. With no games played at all,
 			// the percentage is left out.
 			percentage = (((Double)allGames_Victories / (allGames_Played)) * 100).ToString();

@@ -1048,67 +1048,67 @@ namespace xwords04
                         IFile file = await folder.CreateFileAsync("games_inventory.txt",
                                                            CreationCollisionOption.OpenIfExists);
 
-                        string readText3 = await file.ReadAllTextAsync();
-                        string[] labels2Fill3 = readText3.Split(new Char[] { '\n' });
+                        string inventoryText = await file.ReadAllTextAsync();
+                        string[] inventoryCounts = inventoryText.Split(new Char[] { '\n' });
                         // The file must split into exactly 42 lines, or none of the counters are
                         // touched and they keep their previous text. In the layout, 0-3 are the
                         // local counts for the types, 4-8 for the first five languages and 9-10
                         // for the sizes. Lines 11-21 hold the remote counts in the same order, and
                         // 22-32 the credit counts. Portuguese, Dutch and Latin come last as local,
                         // remote, credit triplets: 33-35, 36-38 and 39-41.
-                        if (labels2Fill3.Length == 42)
+                        if (inventoryCounts.Length == 42)
                         {
-                            localNumLabel_CasediXWords.Text = labels2Fill3[0];
-                            localNumLabel_CodediXWords.Text = labels2Fill3[1];
-                            localNumLabel_CasedPerfect.Text = labels2Fill3[2];
-                            localNumLabel_CodedPerfect.Text = labels2Fill3[3];
-                            localNumLabel_Deutsch.Text = labels2Fill3[4];
-                            localNumLabel_English.Text = labels2Fill3[5];
-                            localNumLabel_French.Text = labels2Fill3[6];
-                            localNumLabel_Italian.Text = labels2Fill3[7];
-                            localNumLabel_Spanish.Text = labels2Fill3[8];
+                            localNumLabel_CasediXWords.Text = inventoryCounts[0];
+                            localNumLabel_CodediXWords.Text = inventoryCounts[1];
+                            localNumLabel_CasedPerfect.Text = inventoryCounts[2];
+                            localNumLabel_CodedPerfect.Text = inventoryCounts[3];
+                            localNumLabel_Deutsch.Text = inventoryCounts[4];
+                            localNumLabel_English.Text = inventoryCounts[5];
+                            localNumLabel_French.Text = inventoryCounts[6];
+                            localNumLabel_Italian.Text = inventoryCounts[7];
+                            localNumLabel_Spanish.Text = inventoryCounts[8];
                             // Portuguese, Dutch and Latin are read from the trailing triplets, not
                             // from the 4-8 block, so appending a language means adding three lines
                             // at the end and raising the 42 check.
-                            localNumLabel_Portuguese.Text = labels2Fill3[33];
-                            localNumLabel_Dutch.Text = labels2Fill3[36];
-                            localNumLabel_Latin.Text = labels2Fill3[39];
-                            localNumLabel_10x10.Text = labels2Fill3[9];
-                            localNumLabel_6x6.Text = labels2Fill3[10];
+                            localNumLabel_Portuguese.Text = inventoryCounts[33];
+                            localNumLabel_Dutch.Text = inventoryCounts[36];
+                            localNumLabel_Latin.Text = inventoryCounts[39];
+                            localNumLabel_10x10.Text = inventoryCounts[9];
+                            localNumLabel_6x6.Text = inventoryCounts[10];
 
                             // The remote block repeats the local order shifted by 11, so remote
                             // CasediXWords is line 11 and remote 6x6 is line 21.
-                            remoteNumLabel_CasediXWords.Text = labels2Fill3[11];
-                            remoteNumLabel_CodediXWords.Text = labels2Fill3[12];
-                            remoteNumLabel_CasedPerfect.Text = labels2Fill3[13];
-                            remoteNumLabel_CodedPerfect.Text = labels2Fill3[14];
-                            remoteNumLabel_Deutsch.Text = labels2Fill3[15];
-                            remoteNumLabel_English.Text = labels2Fill3[16];
-                            remoteNumLabel_French.Text = labels2Fill3[17];
-                            remoteNumLabel_Italian.Text = labels2Fill3[18];
-                            remoteNumLabel_Spanish.Text = labels2Fill3[19];
-                            remoteNumLabel_Portuguese.Text = labels2Fill3[34];
-                            remoteNumLabel_Dutch.Text = labels2Fill3[37];
-                            remoteNumLabel_Latin.Text = labels2Fill3[40];
-                            remoteNumLabel_10x10.Text = labels2Fill3[20];
-                            remoteNumLabel_6x6.Text = labels2Fill3[21];
+                            remoteNumLabel_CasediXWords.Text = inventoryCounts[11];
+                            remoteNumLabel_CodediXWords.Text = inventoryCounts[12];
+                            remoteNumLabel_CasedPerfect.Text = inventoryCounts[13];
+                            remoteNumLabel_CodedPerfect.Text = inventoryCounts[14];
+                            remoteNumLabel_Deutsch.Text = inventoryCounts[15];
+                            remoteNumLabel_English.Text = inventoryCounts[16];
+                            remoteNumLabel_French.Text = inventoryCounts[17];
+                            remoteNumLabel_Italian.Text = inventoryCounts[18];
+                            remoteNumLabel_Spanish.Text = inventoryCounts[19];
+                            remoteNumLabel_Portuguese.Text = inventoryCounts[34];
+                            remoteNumLabel_Dutch.Text = inventoryCounts[37];
+                            remoteNumLabel_Latin.Text = inventoryCounts[40];
+                            remoteNumLabel_10x10.Text = inventoryCounts[20];
+                            remoteNumLabel_6x6.Text = inventoryCounts[21];
 
                             // The credit block repeats the same order shifted by 22, so credit
                             // CasediXWords is line 22 and credit 6x6 is line 32.
-                            creditNumLabel_CasediXWords.Text = labels2Fill3[22];
-                            creditNumLabel_CodediXWords.Text = labels2Fill3[23];
-                            creditNumLabel_CasedPerfect.Text = labels2Fill3[24];
-                            creditNumLabel_CodedPerfect.Text = labels2Fill3[25];
-                            creditNumLabel_Deutsch.Text = labels2Fill3[26];
-                            creditNumLabel_English.Text = labels2Fill3[27];
-                            creditNumLabel_French.Text = labels2Fill3[28];
-                            creditNumLabel_Italian.Text = labels2Fill3[29];
-                            creditNumLabel_Spanish.Text = labels2Fill3[30];
-                            creditNumLabel_Portuguese.Text = labels2Fill3[35];
-                            creditNumLabel_Dutch.Text = labels2Fill3[38];
-                            creditNumLabel_Latin.Text = labels2Fill3[41];
-                            creditNumLabel_10x10.Text = labels2Fill3[31];
-                            creditNumLabel_6x6.Text = labels2Fill3[32];
+                            creditNumLabel_CasediXWords.Text = inventoryCounts[22];
+                            creditNumLabel_CodediXWords.Text = inventoryCounts[23];
+                            creditNumLabel_CasedPerfect.Text = inventoryCounts[24];
+                            creditNumLabel_CodedPerfect.Text = inventoryCounts[25];
+                            creditNumLabel_Deutsch.Text = inventoryCounts[26];
+                            creditNumLabel_English.Text = inventoryCounts[27];
+                            creditNumLabel_French.Text = inventoryCounts[28];
+                            creditNumLabel_Italian.Text = inventoryCounts[29];
+                            creditNumLabel_Spanish.Text = inventoryCounts[30];
+                            creditNumLabel_Portuguese.Text = inventoryCounts[35];
+                            creditNumLabel_Dutch.Text = inventoryCounts[38];
+                            creditNumLabel_Latin.Text = inventoryCounts[41];
+                            creditNumLabel_10x10.Text = inventoryCounts[31];
+                            creditNumLabel_6x6.Text = inventoryCounts[32];
                         }
                     }
                 }
