@@ -370,26 +370,26 @@ namespace xwords04
 
             // Grid_15 Scores
 
-            var TapGestureRecognizer_gameType0 = new TapGestureRecognizer();
-            TapGestureRecognizer_gameType0.Tapped += async (sender, e) =>
+            var TapGestureRecognizer_scores0 = new TapGestureRecognizer();
+            TapGestureRecognizer_scores0.Tapped += async (sender, e) =>
             {
                 await GamesConfSetter(701);
             };
-            scores0_Label.GestureRecognizers.Add(TapGestureRecognizer_gameType0);
+            scores0_Label.GestureRecognizers.Add(TapGestureRecognizer_scores0);
 
-            var TapGestureRecognizer_gameType1 = new TapGestureRecognizer();
-            TapGestureRecognizer_gameType1.Tapped += async (sender, e) =>
+            var TapGestureRecognizer_scores1 = new TapGestureRecognizer();
+            TapGestureRecognizer_scores1.Tapped += async (sender, e) =>
             {
                 await GamesConfSetter(702);
             };
-            scores1_Label.GestureRecognizers.Add(TapGestureRecognizer_gameType1);
+            scores1_Label.GestureRecognizers.Add(TapGestureRecognizer_scores1);
 
-            var TapGestureRecognizer_gameType3 = new TapGestureRecognizer();
-            TapGestureRecognizer_gameType3.Tapped += async (sender, e) =>
+            var TapGestureRecognizer_scores3 = new TapGestureRecognizer();
+            TapGestureRecognizer_scores3.Tapped += async (sender, e) =>
             {
                 await GamesConfSetter(703);
             };
-            scores3_Label.GestureRecognizers.Add(TapGestureRecognizer_gameType3);
+            scores3_Label.GestureRecognizers.Add(TapGestureRecognizer_scores3);
 
             grid16.Children.Add(scores0_Label, 0, 0);
             grid16.Children.Add(scores1_Label, 1, 0);
